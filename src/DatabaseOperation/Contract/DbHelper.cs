@@ -1,0 +1,86 @@
+using Npgsql;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace DatabaseOperation.Contract
+{
+    /// <summary>
+    /// The one way to the database for every data class: opens a connection from PMS_CONNECTION
+    /// (default: the local server) and runs SQL whose values go in as $1, $2 ... parameters.
+    /// </summary>
+    public static class DbHelper
+    {
+        public const string DefaultConnection = "Host=localhost;Username=postgres;Password=postgres;Database=pms";
+
+        private static NpgsqlConnection Open()
+        {
+            NpgsqlConnection connection = new NpgsqlConnection(Environment.GetEnvironmentVariable("PMS_CONNECTION") ?? DefaultConnection);
+            connection.Open();
+            return connection;
+        }
+
+        private static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] args)
+        {
+            NpgsqlCommand command = new NpgsqlCommand(sql, connection);
+            foreach (object arg in args)
+            {
+                command.Parameters.Add(new NpgsqlParameter { Value = arg ?? DBNull.Value });
+            }
+            return command;
+        }
+
+        public static DataTable Table(string sql, params object[] args)
+        {
+            using NpgsqlConnection connection = Open();
+            DataTable table = new DataTable();
+            new NpgsqlDataAdapter(Command(connection, sql, args)).Fill(table);
+            return table;
+        }
+
+        /// <summary>
+        /// One table per statement; statements are separated by ';' and each takes the same values.
+        /// </summary>
+        public static DataSet Set(string sql, params object[] args)
+        {
+            DataSet set = new DataSet();
+            foreach (string select in sql.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                set.Tables.Add(Table(select, args));
+            }
+            return set;
+        }
+
+        public static object Scalar(string sql, params object[] args)
+        {
+            using NpgsqlConnection connection = Open();
+            object value = Command(connection, sql, args).ExecuteScalar();
+            return value == DBNull.Value ? null : value;
+        }
+
+        public static int Execute(string sql, params object[] args)
+        {
+            using NpgsqlConnection connection = Open();
+            return Command(connection, sql, args).ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Runs the statement once per row of values, all in one transaction, and returns the rows
+        /// the statements returned (RETURNING ...) in one table.
+        /// </summary>
+        public static DataTable Batch(string sql, IEnumerable<object[]> rows)
+        {
+            using NpgsqlConnection connection = Open();
+            using NpgsqlTransaction transaction = connection.BeginTransaction();
+            DataTable table = new DataTable();
+            foreach (object[] row in rows)
+            {
+                NpgsqlCommand command = Command(connection, sql, row);
+                command.Transaction = transaction;
+                new NpgsqlDataAdapter(command).Fill(table);
+            }
+            transaction.Commit();
+            return table;
+        }
+    }
+}

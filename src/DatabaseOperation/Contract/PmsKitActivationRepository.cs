@@ -1,0 +1,25 @@
+using BusinessDTO;
+using System;
+using System.Data;
+
+namespace DatabaseOperation.Contract
+{
+    public class PmsKitActivationRepository
+    {
+        public DataTable GetInActiveKitDtl(int nProductNo, string vWorkSpaceID)
+        {
+            return DbHelper.Table("SELECT * FROM StudyProductKitMst WHERE nProductNo = $1 AND vWorkSpaceID = $2 AND cActiveFlag = 'N' ORDER BY nKitNo", nProductNo, vWorkSpaceID);
+        }
+
+        public string Update_KitActivation(PmsKitActivationDTO PmsKitActivationDTO)
+        {
+            return Convert.ToString(DbHelper.Scalar("UPDATE StudyProductKitMst SET cActiveFlag = 'Y', vRemarks = $2, iModifyBy = $3, dModifyOn = $4 WHERE nKitNo = $1 RETURNING nKitNo",
+                PmsKitActivationDTO.nKitNo, PmsKitActivationDTO.vRemarks, PmsKitActivationDTO.iModifyBy, PmsKitActivationDTO.dModifyOn));
+        }
+
+        public DataTable KitActivation_Audit(PmsKitActivationDTO PmsKitActivationDTO)
+        {
+            return DbHelper.Table("SELECT * FROM StudyProductKitMst_History WHERE nKitNo = $1 ORDER BY dModifyOn", PmsKitActivationDTO.nKitNo);
+        }
+    }
+}
