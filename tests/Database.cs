@@ -1,7 +1,9 @@
 using DatabaseOperation.Contract;
 using System;
+using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -28,6 +30,12 @@ namespace Tests
         public static string Key()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        /// <summary>The values of one column, row by row.</summary>
+        public static object[] Column(DataTable table, string column)
+        {
+            return table.Rows.Cast<DataRow>().Select(row => row[column]).ToArray();
         }
     }
 

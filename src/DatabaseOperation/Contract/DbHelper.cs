@@ -2,6 +2,7 @@ using Npgsql;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace DatabaseOperation.Contract
 {
@@ -62,6 +63,26 @@ namespace DatabaseOperation.Contract
         {
             using NpgsqlConnection connection = Open();
             return Command(connection, sql, args).ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Inserts a row when keyValue is 0 or empty, else updates the row with that key; values
+        /// go to the comma-separated columns in order. Returns the saved row's key as text.
+        /// </summary>
+        public static string Save(string table, string key, object keyValue, string columns, params object[] values)
+        {
+            string[] names = columns.Split(',');
+            if (keyValue == null || keyValue.Equals(0) || keyValue.Equals(""))
+            {
+                return Convert.ToString(Scalar($"INSERT INTO {table} ({columns}) VALUES ({string.Join(",", names.Select((name, i) => "$" + (i + 1)))}) RETURNING {key}", values));
+            }
+            return Convert.ToString(Scalar($"UPDATE {table} SET {string.Join(",", names.Select((name, i) => name + "=$" + (i + 1)))} WHERE {key}=${names.Length + 1} RETURNING {key}", values.Append(keyValue).ToArray()));
+        }
+
+        /// <summary>The history rows of one record of an audited table, oldest first.</summary>
+        public static DataTable Audit(string table, string key, object keyValue)
+        {
+            return Table($"SELECT * FROM {table}_History WHERE {key}::text = $1 ORDER BY dModifyOn", Convert.ToString(keyValue));
         }
 
         /// <summary>

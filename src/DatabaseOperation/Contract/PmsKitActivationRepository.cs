@@ -19,7 +19,7 @@ namespace DatabaseOperation.Contract
 
         public DataTable KitActivation_Audit(PmsKitActivationDTO PmsKitActivationDTO)
         {
-            return DbHelper.Table("SELECT * FROM StudyProductKitMst_History WHERE nKitNo = $1 ORDER BY dModifyOn", PmsKitActivationDTO.nKitNo);
+            return DbHelper.Audit("StudyProductKitMst", "nKitNo", PmsKitActivationDTO.nKitNo);
         }
     }
 }
