@@ -1,7 +1,6 @@
 using BusinessDTO;
 using BusinessOperation.Repository;
 using DatabaseOperation.Contract;
-using System;
 using System.Data;
 using Xunit;
 
@@ -24,7 +23,7 @@ namespace Tests
             PmsKitActivationRepo repo = new PmsKitActivationRepo();
             Assert.Equal(new[] { "K1", "K2" }, Database.Column(repo.GetInActiveKitDtl(1, workspace), "vKitNo"));
 
-            PmsKitActivationDTO dto = new PmsKitActivationDTO { nKitNo = kit, vRemarks = "checked", iModifyBy = 5, dModifyOn = DateTime.Now };
+            PmsKitActivationDTO dto = new PmsKitActivationDTO { nKitNo = kit, vRemarks = "checked", iModifyBy = 5 };
             Assert.Equal(kit.ToString(), repo.Update_KitActivation(dto));
 
             Assert.Equal(new[] { "K2" }, Database.Column(repo.GetInActiveKitDtl(1, workspace), "vKitNo"));

@@ -1,4 +1,3 @@
-using System;
 
 namespace BusinessDTO
 {
@@ -7,6 +6,5 @@ namespace BusinessDTO
         public int nKitNo { get; set; }
         public string vRemarks { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 
 namespace BusinessDTO_ELROLIA
 {
@@ -8,7 +7,6 @@ namespace BusinessDTO_ELROLIA
         public string vProductType { get; set; }
         public string cActiveFlag { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class StatusOfStockDTO
@@ -17,7 +15,6 @@ namespace BusinessDTO_ELROLIA
         public string vStatusofStock { get; set; }
         public string cActiveFlag { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsReasonMstDTO
@@ -27,7 +24,6 @@ namespace BusinessDTO_ELROLIA
         public string vReasonDesc { get; set; }
         public string cActiveFlag { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsStorageAreaDTO
@@ -37,7 +33,6 @@ namespace BusinessDTO_ELROLIA
         public string vStorageAreaName { get; set; }
         public string cActiveFlag { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsScopeMasterDTO
@@ -46,7 +41,6 @@ namespace BusinessDTO_ELROLIA
         public string vScopeName { get; set; }
         public string vWorkSpaceID { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsSiteMasterDTO
@@ -55,7 +49,6 @@ namespace BusinessDTO_ELROLIA
         public string vSiteName { get; set; }
         public int nParentSiteNo { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsGet_UserActivity
@@ -67,14 +60,12 @@ namespace BusinessDTO_ELROLIA
     {
         public int iUserId { get; set; }
         public string vActivity { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsSponserMasterDTO
     {
         public string vSponsorName { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 
     public class PmsRoleOperationMatrixDTO
@@ -82,6 +73,5 @@ namespace BusinessDTO_ELROLIA
         public string vUserTypeCode { get; set; }
         public int[] nOperationNo { get; set; }
         public int iModifyBy { get; set; }
-        public DateTime dModifyOn { get; set; }
     }
 }

@@ -52,7 +52,7 @@ CREATE TABLE ReasonMst (nReasonNo serial PRIMARY KEY, nOperationNo int, vReasonD
 CREATE TABLE ReasonMst_History (LIKE ReasonMst);
 CREATE TRIGGER ReasonMst_Audit AFTER INSERT OR UPDATE ON ReasonMst FOR EACH ROW EXECUTE FUNCTION Audit();
 
-CREATE TABLE StorageTypeMst (nStorageTypeNo serial PRIMARY KEY, vStorageType text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE StorageTypeMst (nStorageTypeNo serial PRIMARY KEY, vStorageType text, cFreezerFlag char(1) NOT NULL DEFAULT 'N', cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 CREATE TABLE StorageTypeMst_History (LIKE StorageTypeMst);
 CREATE TRIGGER StorageTypeMst_Audit AFTER INSERT OR UPDATE ON StorageTypeMst FOR EACH ROW EXECUTE FUNCTION Audit();
 
@@ -63,3 +63,67 @@ CREATE TRIGGER StorageLocationMst_Audit AFTER INSERT OR UPDATE ON StorageLocatio
 CREATE TABLE StorageAreaMst (nStorageAreaNo serial PRIMARY KEY, nStorageLocationNo int, vStorageAreaName text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 CREATE TABLE StorageAreaMst_History (LIKE StorageAreaMst);
 CREATE TRIGGER StorageAreaMst_Audit AFTER INSERT OR UPDATE ON StorageAreaMst FOR EACH ROW EXECUTE FUNCTION Audit();
+
+CREATE TABLE UnitOfStockMst (nUnitofStockID serial PRIMARY KEY, vUnitofStock text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE UnitOfStockMst_History (LIKE UnitOfStockMst);
+CREATE TRIGGER UnitOfStockMst_Audit AFTER INSERT OR UPDATE ON UnitOfStockMst FOR EACH ROW EXECUTE FUNCTION Audit();
+
+CREATE TABLE StudyProductMst (
+    nProductNo serial PRIMARY KEY,
+    vWorkSpaceID text NOT NULL,
+    vProductName text,
+    nProductTypeID int,
+    nUnitofStockID int,
+    cActiveFlag char(1) NOT NULL DEFAULT 'Y',
+    iModifyBy int,
+    dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
+);
+CREATE TABLE StudyProductMst_History (LIKE StudyProductMst);
+CREATE TRIGGER StudyProductMst_Audit AFTER INSERT OR UPDATE ON StudyProductMst FOR EACH ROW EXECUTE FUNCTION Audit();
+
+CREATE TABLE ProductBatchMst (nBatchNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, nProductNo int NOT NULL, vBatchLotNo text, dExpiryDate timestamp, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE ProductBatchMst_History (LIKE ProductBatchMst);
+CREATE TRIGGER ProductBatchMst_Audit AFTER INSERT OR UPDATE ON ProductBatchMst FOR EACH ROW EXECUTE FUNCTION Audit();
+
+-- One header per stock transaction (receipt, QA release, transfer, dispatch, dispense, return,
+-- archive), with the QA and review workflow flags of the transaction.
+CREATE TABLE ProductTransactionHdr (
+    nTransactionNo serial PRIMARY KEY,
+    vTransactionType text NOT NULL,
+    vWorkSpaceID text NOT NULL,
+    vRefDocNo text,
+    vRemarks text,
+    cQAFlag char(1) NOT NULL DEFAULT 'N',
+    cReviewFlag char(1) NOT NULL DEFAULT 'N',
+    cApprovedFlag char(1) NOT NULL DEFAULT 'N',
+    cRejectedFlag char(1) NOT NULL DEFAULT 'N',
+    iQABy int,
+    iReviewBy int,
+    iModifyBy int,
+    dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
+);
+CREATE TABLE ProductTransactionHdr_History (LIKE ProductTransactionHdr);
+CREATE TRIGGER ProductTransactionHdr_Audit AFTER INSERT OR UPDATE ON ProductTransactionHdr FOR EACH ROW EXECUTE FUNCTION Audit();
+
+-- How the goods of a transaction travelled.
+CREATE TABLE ProductTransactionDtl (nTransactionDtlNo serial PRIMARY KEY, nTransactionNo int NOT NULL, nTransporterNo int, vTransportMode text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+-- The stock ledger: each row a quantity into (positive) or out of (negative) a storage location
+-- for a product and batch. Every stock figure is summed from it.
+CREATE TABLE StockLedger (
+    nLedgerNo serial PRIMARY KEY,
+    nTransactionNo int,
+    vTransactionType text NOT NULL,
+    vWorkSpaceID text NOT NULL,
+    nProductNo int NOT NULL,
+    nBatchNo int,
+    nStorageLocationNo int NOT NULL,
+    nQty numeric NOT NULL,
+    iModifyBy int,
+    dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
+);
+
+-- Uploaded files, of a transaction or of a project and user.
+CREATE TABLE DocumentMst (nDocumentNo serial PRIMARY KEY, vWorkSpaceID text, nTransactionNo int, vFileName text, vFilePath text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE VIEW StockOnHand AS
+    SELECT vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo, sum(nQty) AS nQty FROM StockLedger GROUP BY vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo;

@@ -66,8 +66,9 @@ namespace DatabaseOperation.Contract
         }
 
         /// <summary>
-        /// Inserts a row when keyValue is 0 or empty, else updates the row with that key; values
-        /// go to the comma-separated columns in order. Returns the saved row's key as text.
+        /// Inserts a row when keyValue is 0 or empty, else updates the row with that key and stamps
+        /// its dModifyOn; values go to the comma-separated columns in order. Returns the saved row's
+        /// key as text.
         /// </summary>
         public static string Save(string table, string key, object keyValue, string columns, params object[] values)
         {
@@ -76,7 +77,7 @@ namespace DatabaseOperation.Contract
             {
                 return Convert.ToString(Scalar($"INSERT INTO {table} ({columns}) VALUES ({string.Join(",", names.Select((name, i) => "$" + (i + 1)))}) RETURNING {key}", values));
             }
-            return Convert.ToString(Scalar($"UPDATE {table} SET {string.Join(",", names.Select((name, i) => name + "=$" + (i + 1)))} WHERE {key}=${names.Length + 1} RETURNING {key}", values.Append(keyValue).ToArray()));
+            return Convert.ToString(Scalar($"UPDATE {table} SET {string.Join(",", names.Select((name, i) => name + "=$" + (i + 1)))},dModifyOn=clock_timestamp() WHERE {key}=${names.Length + 1} RETURNING {key}", values.Append(keyValue).ToArray()));
         }
 
         /// <summary>The history rows of one record of an audited table, oldest first.</summary>

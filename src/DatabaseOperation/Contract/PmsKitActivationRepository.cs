@@ -13,8 +13,8 @@ namespace DatabaseOperation.Contract
 
         public string Update_KitActivation(PmsKitActivationDTO PmsKitActivationDTO)
         {
-            return Convert.ToString(DbHelper.Scalar("UPDATE StudyProductKitMst SET cActiveFlag = 'Y', vRemarks = $2, iModifyBy = $3, dModifyOn = $4 WHERE nKitNo = $1 RETURNING nKitNo",
-                PmsKitActivationDTO.nKitNo, PmsKitActivationDTO.vRemarks, PmsKitActivationDTO.iModifyBy, PmsKitActivationDTO.dModifyOn));
+            return Convert.ToString(DbHelper.Scalar("UPDATE StudyProductKitMst SET cActiveFlag = 'Y', vRemarks = $2, iModifyBy = $3, dModifyOn = clock_timestamp() WHERE nKitNo = $1 RETURNING nKitNo",
+                PmsKitActivationDTO.nKitNo, PmsKitActivationDTO.vRemarks, PmsKitActivationDTO.iModifyBy));
         }
 
         public DataTable KitActivation_Audit(PmsKitActivationDTO PmsKitActivationDTO)

@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string InsertEditProductTypeMasterRepo(ProductTypeDTO _ProductTypeDTO)
         {
-            return DbHelper.Save("ProductTypeMst", "nProductTypeID", _ProductTypeDTO.nProductTypeID, "vProductType,cActiveFlag,iModifyBy,dModifyOn",
-                _ProductTypeDTO.vProductType, _ProductTypeDTO.cActiveFlag, _ProductTypeDTO.iModifyBy, _ProductTypeDTO.dModifyOn);
+            return DbHelper.Save("ProductTypeMst", "nProductTypeID", _ProductTypeDTO.nProductTypeID, "vProductType,cActiveFlag,iModifyBy",
+                _ProductTypeDTO.vProductType, _ProductTypeDTO.cActiveFlag, _ProductTypeDTO.iModifyBy);
         }
 
         public DataTable GetProductTypeRepo(ProductTypeDTO _ProductTypeDTO)

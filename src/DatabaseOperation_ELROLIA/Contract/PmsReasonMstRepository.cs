@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string InsertUpdateDataPmsReason(PmsReasonMstDTO ObjPmsReasonObj)
         {
-            return DbHelper.Save("ReasonMst", "nReasonNo", ObjPmsReasonObj.nReasonNo, "nOperationNo,vReasonDesc,cActiveFlag,iModifyBy,dModifyOn",
-                ObjPmsReasonObj.nOperationNo, ObjPmsReasonObj.vReasonDesc, ObjPmsReasonObj.cActiveFlag, ObjPmsReasonObj.iModifyBy, ObjPmsReasonObj.dModifyOn);
+            return DbHelper.Save("ReasonMst", "nReasonNo", ObjPmsReasonObj.nReasonNo, "nOperationNo,vReasonDesc,cActiveFlag,iModifyBy",
+                ObjPmsReasonObj.nOperationNo, ObjPmsReasonObj.vReasonDesc, ObjPmsReasonObj.cActiveFlag, ObjPmsReasonObj.iModifyBy);
         }
 
         public DataTable GetAuditTrailRepo(string id)

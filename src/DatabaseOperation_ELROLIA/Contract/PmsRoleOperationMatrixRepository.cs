@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
         /// <summary>Replaces the operations of the role by the DTO's; returns how many were saved.</summary>
         public string save_RoleOperationMatrix(PmsRoleOperationMatrixDTO ObjPmsRoleOperationMatrixDTO)
         {
-            return DbHelper.Execute("WITH old AS (DELETE FROM RoleOperationMatrix WHERE vUserTypeCode = $1) INSERT INTO RoleOperationMatrix SELECT $1, unnest($2::int[]), $3, $4",
-                ObjPmsRoleOperationMatrixDTO.vUserTypeCode, ObjPmsRoleOperationMatrixDTO.nOperationNo, ObjPmsRoleOperationMatrixDTO.iModifyBy, ObjPmsRoleOperationMatrixDTO.dModifyOn).ToString();
+            return DbHelper.Execute("WITH old AS (DELETE FROM RoleOperationMatrix WHERE vUserTypeCode = $1) INSERT INTO RoleOperationMatrix (vUserTypeCode, nOperationNo, iModifyBy) SELECT $1, unnest($2::int[]), $3",
+                ObjPmsRoleOperationMatrixDTO.vUserTypeCode, ObjPmsRoleOperationMatrixDTO.nOperationNo, ObjPmsRoleOperationMatrixDTO.iModifyBy).ToString();
         }
     }
 }

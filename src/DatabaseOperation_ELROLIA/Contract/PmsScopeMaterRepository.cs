@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string Insert_UpdateScopeMaster(PmsScopeMasterDTO ObjPmsScopeMasterDTO)
         {
-            return DbHelper.Save("ScopeMst", "nScopeNo", ObjPmsScopeMasterDTO.nScopeNo, "vScopeName,iModifyBy,dModifyOn",
-                ObjPmsScopeMasterDTO.vScopeName, ObjPmsScopeMasterDTO.iModifyBy, ObjPmsScopeMasterDTO.dModifyOn);
+            return DbHelper.Save("ScopeMst", "nScopeNo", ObjPmsScopeMasterDTO.nScopeNo, "vScopeName,iModifyBy",
+                ObjPmsScopeMasterDTO.vScopeName, ObjPmsScopeMasterDTO.iModifyBy);
         }
 
         public DataTable GetScopeWiseProject()
@@ -19,8 +19,8 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public DataTable UpdateScopeWiseProject(PmsScopeMasterDTO ObjPmsScopeMaster)
         {
-            return DbHelper.Table("UPDATE StudyMst SET nScopeNo = $2, iModifyBy = $3, dModifyOn = $4 WHERE vWorkSpaceID = $1 RETURNING *",
-                ObjPmsScopeMaster.vWorkSpaceID, ObjPmsScopeMaster.nScopeNo, ObjPmsScopeMaster.iModifyBy, ObjPmsScopeMaster.dModifyOn);
+            return DbHelper.Table("UPDATE StudyMst SET nScopeNo = $2, iModifyBy = $3, dModifyOn = clock_timestamp() WHERE vWorkSpaceID = $1 RETURNING *",
+                ObjPmsScopeMaster.vWorkSpaceID, ObjPmsScopeMaster.nScopeNo, ObjPmsScopeMaster.iModifyBy);
         }
     }
 }

@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string save_SiteMaster(PmsSiteMasterDTO ObjPmsSiteMasterDTO)
         {
-            return DbHelper.Save("SiteMst", "nSiteNo", ObjPmsSiteMasterDTO.nSiteNo, "vSiteName,nParentSiteNo,iModifyBy,dModifyOn",
-                ObjPmsSiteMasterDTO.vSiteName, ObjPmsSiteMasterDTO.nParentSiteNo, ObjPmsSiteMasterDTO.iModifyBy, ObjPmsSiteMasterDTO.dModifyOn);
+            return DbHelper.Save("SiteMst", "nSiteNo", ObjPmsSiteMasterDTO.nSiteNo, "vSiteName,nParentSiteNo,iModifyBy",
+                ObjPmsSiteMasterDTO.vSiteName, ObjPmsSiteMasterDTO.nParentSiteNo, ObjPmsSiteMasterDTO.iModifyBy);
         }
 
         public int GetSiteChildCount(int id)
@@ -24,8 +24,8 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public string Save_UserActivity(PmsSave_UserActivity ObjPmsSave_UserActivity)
         {
-            return DbHelper.Save("UserActivity", "nUserActivityNo", 0, "iUserId,vActivity,dModifyOn",
-                ObjPmsSave_UserActivity.iUserId, ObjPmsSave_UserActivity.vActivity, ObjPmsSave_UserActivity.dModifyOn);
+            return DbHelper.Save("UserActivity", "nUserActivityNo", 0, "iUserId,vActivity",
+                ObjPmsSave_UserActivity.iUserId, ObjPmsSave_UserActivity.vActivity);
         }
     }
 }

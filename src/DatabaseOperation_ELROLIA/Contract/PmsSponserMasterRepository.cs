@@ -7,8 +7,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string InsertDataSponserMaster(PmsSponserMasterDTO ObjPmsSponserMasterDTO)
         {
-            return DbHelper.Save("SponsorMst", "nSponsorNo", 0, "vSponsorName,iModifyBy,dModifyOn",
-                ObjPmsSponserMasterDTO.vSponsorName, ObjPmsSponserMasterDTO.iModifyBy, ObjPmsSponserMasterDTO.dModifyOn);
+            return DbHelper.Save("SponsorMst", "nSponsorNo", 0, "vSponsorName,iModifyBy",
+                ObjPmsSponserMasterDTO.vSponsorName, ObjPmsSponserMasterDTO.iModifyBy);
         }
     }
 }

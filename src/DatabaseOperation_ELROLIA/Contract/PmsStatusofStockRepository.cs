@@ -8,8 +8,8 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public string InsertEditStatusofStockMasterRepo(StatusOfStockDTO _StatusOfStockDTO)
         {
-            return DbHelper.Save("StatusOfStockMst", "nStatusofStockID", _StatusOfStockDTO.nStatusofStockID, "vStatusofStock,cActiveFlag,iModifyBy,dModifyOn",
-                _StatusOfStockDTO.vStatusofStock, _StatusOfStockDTO.cActiveFlag, _StatusOfStockDTO.iModifyBy, _StatusOfStockDTO.dModifyOn);
+            return DbHelper.Save("StatusOfStockMst", "nStatusofStockID", _StatusOfStockDTO.nStatusofStockID, "vStatusofStock,cActiveFlag,iModifyBy",
+                _StatusOfStockDTO.vStatusofStock, _StatusOfStockDTO.cActiveFlag, _StatusOfStockDTO.iModifyBy);
         }
 
         public DataTable GetStatusofStockRepo(StatusOfStockDTO _StatusOfStockDTO)

@@ -18,8 +18,8 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public string InsertEditStorageAreaRepo(PmsStorageAreaDTO ObjPmsStorageArea)
         {
-            return DbHelper.Save("StorageAreaMst", "nStorageAreaNo", ObjPmsStorageArea.nStorageAreaNo, "nStorageLocationNo,vStorageAreaName,cActiveFlag,iModifyBy,dModifyOn",
-                ObjPmsStorageArea.nStorageLocationNo, ObjPmsStorageArea.vStorageAreaName, ObjPmsStorageArea.cActiveFlag, ObjPmsStorageArea.iModifyBy, ObjPmsStorageArea.dModifyOn);
+            return DbHelper.Save("StorageAreaMst", "nStorageAreaNo", ObjPmsStorageArea.nStorageAreaNo, "nStorageLocationNo,vStorageAreaName,cActiveFlag,iModifyBy",
+                ObjPmsStorageArea.nStorageLocationNo, ObjPmsStorageArea.vStorageAreaName, ObjPmsStorageArea.cActiveFlag, ObjPmsStorageArea.iModifyBy);
         }
 
         public DataTable GetStorageAreaDataRepo(PmsStorageAreaDTO ObjPmsStorageArea)
