@@ -16,17 +16,17 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public DataTable GetStorageNameRepo()
         {
-            return DbHelper.Table("SELECT nStorageLocationNo, vLocationName FROM StorageLocationMst WHERE cActiveFlag = 'Y' ORDER BY vLocationName");
+            return new PmsQualityCheckRepository().ToStorageLocationMaster();
         }
 
         public DataTable GetProductNameRepo(string projectno)
         {
-            return DbHelper.Table("SELECT nProductNo, vProductName FROM StudyProductMst WHERE vWorkSpaceID = $1 AND cActiveFlag = 'Y' ORDER BY vProductName", projectno);
+            return new PmsQualityCheckRepository().GetProductNameRepoMaster(projectno);
         }
 
         public DataTable GetBatchLotNoRepo(string projectid, string productid)
         {
-            return DbHelper.Table("SELECT nBatchNo, vBatchLotNo FROM ProductBatchMst WHERE vWorkSpaceID = $1 AND nProductNo = $2::int ORDER BY vBatchLotNo", projectid, productid);
+            return new PmsQualityCheckRepository().GetBatchLotNo(productid, projectid);
         }
 
         public string InsertDataPmsStudyProductHeader(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
