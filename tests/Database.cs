@@ -1,10 +1,4 @@
-using DatabaseOperation.Contract;
-using System;
-using System.Data;
 using System.Data.Common;
-using System.IO;
-using System.Linq;
-using Xunit;
 
 namespace Tests
 {

@@ -1,7 +1,5 @@
 using BusinessDTO_ELROLIA;
 using BusinessOperation_ELROLIA.Repository;
-using DatabaseOperation.Contract;
-using Xunit;
 
 namespace Tests
 {

@@ -1,11 +1,5 @@
 using BusinessDTO_ELROLIA;
 using BusinessOperation_ELROLIA.Repository;
-using DatabaseOperation.Contract;
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Linq;
-using Xunit;
 
 namespace Tests
 {

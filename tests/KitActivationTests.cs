@@ -1,8 +1,5 @@
 using BusinessDTO;
 using BusinessOperation.Repository;
-using DatabaseOperation.Contract;
-using System.Data;
-using Xunit;
 
 namespace Tests
 {
