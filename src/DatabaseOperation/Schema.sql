@@ -6,14 +6,16 @@ BEGIN
     RETURN NEW;
 END $$;
 
--- Kits of a study product in a workspace: made by kit creation, inactive until kit activation.
+-- Kits of a study product in a workspace, at head office (site 0) or a site: made by kit creation,
+-- inactive until kit activation.
 CREATE TABLE StudyProductKitMst (
     nKitNo serial PRIMARY KEY,
     vWorkSpaceID varchar(50) NOT NULL,
     nProductNo int NOT NULL,
     vKitNo varchar(50) NOT NULL,
     nKitTypeNo int,
-    nSiteNo int,
+    nSiteNo int NOT NULL DEFAULT 0,
+    nTransactionNo int,
     cActiveFlag char(1) NOT NULL DEFAULT 'N',
     cAllocationFlag char(1) NOT NULL DEFAULT 'N',
     vRemarks text,
@@ -27,6 +29,10 @@ CREATE TRIGGER StudyProductKitMst_Audit AFTER INSERT OR UPDATE ON StudyProductKi
 CREATE TABLE StudyMst (
     vWorkSpaceID text PRIMARY KEY,
     vProjectNo text,
+    vProjectType text,
+    vParentWorkSpaceID text,
+    iProjectManager int,
+    iPrincipalInvestigator int,
     nScopeNo int,
     iModifyBy int,
     dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
@@ -127,3 +133,34 @@ CREATE TABLE StockLedger (
 CREATE TABLE DocumentMst (nDocumentNo serial PRIMARY KEY, vWorkSpaceID text, nTransactionNo int, vFileName text, vFilePath text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 CREATE VIEW StockOnHand AS
     SELECT vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo, sum(nQty) AS nQty FROM StockLedger GROUP BY vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo;
+
+-- Users of all variants, by user type (role), and the passwords they had.
+CREATE TABLE UserMst (iUserId serial PRIMARY KEY, vUserName text UNIQUE, vPassword text, vUserTypeCode text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE PasswordHistory (iUserId int NOT NULL, vPassword text, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+-- The randomization list: the treatment behind each code.
+CREATE TABLE Randomization (nRandomizationNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vRandomizationCode text, vTreatment text, cBlindedFlag char(1) NOT NULL DEFAULT 'N', nProductTypeID int, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+CREATE TABLE SubjectMst (nSubjectNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vSubjectNo text, vRandomizationCode text, vStatus text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE SubjectMst_History (LIKE SubjectMst);
+CREATE TRIGGER SubjectMst_Audit AFTER INSERT OR UPDATE ON SubjectMst FOR EACH ROW EXECUTE FUNCTION Audit();
+
+-- A subject's visits, each with the kit allocated at it.
+CREATE TABLE SubjectVisit (nSubjectVisitNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vSubjectNo text, iVisitNo int, vVisitName text, nKitNo int, cCancelFlag char(1) NOT NULL DEFAULT 'N', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+CREATE TABLE KitTypeMst (nKitTypeNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vKitTypeName text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE StudyProductKitTypeMapping (vWorkSpaceID text NOT NULL, nProductNo int, nKitTypeNo int, iQty int, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+-- The visit schedule: how many kits of which type a subject gets at each visit.
+CREATE TABLE KitDispensingDtl (vWorkSpaceID text NOT NULL, iVisitNo int, vVisitName text, nKitTypeNo int, iKitQty int, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+CREATE TABLE StudyProductDesign (nDesignNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vTreatment text, nProductNo int, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE StudyProductMinInventory (vWorkSpaceID text NOT NULL, nProductNo int, nSiteNo int, nMinQty numeric, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE TreatmentTypeMapping (nMappingNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, vTreatment text, nProductTypeID int, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE TreatmentTypeMapping_History (LIKE TreatmentTypeMapping);
+CREATE TRIGGER TreatmentTypeMapping_Audit AFTER INSERT OR UPDATE ON TreatmentTypeMapping FOR EACH ROW EXECUTE FUNCTION Audit();
+-- The user types that may see a table's study product data.
+CREATE TABLE StudyProductViewUserType (vTableName text NOT NULL, vUserTypeCode text NOT NULL, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+-- The dosing plan: what a treatment takes at each period, day and dose.
+CREATE TABLE DosingDetail (vWorkSpaceID text NOT NULL, vTreatment text, iPeriod int, iDayNo int, iDoseNo int, nProductNo int, nQty numeric, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+-- Product labels, at head office (site 0) or at a site.
+CREATE TABLE StudyProductLabel (nLabelNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, nProductNo int, nBatchNo int, vLabelNo text, nSiteNo int NOT NULL DEFAULT 0, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
