@@ -96,9 +96,9 @@ namespace Tests
         public void StockCheckSaysYesUpToTheStockAndKitsFollowTheReceipt()
         {
             var receipt = world.Dto<PmsStudyProductReceiptDTO>();
-            receipt.nQty = 10;
+            receipt.nQty = 6;
             Assert.Equal("Y", fetch.CheckAvailableStock(receipt));
-            receipt.nQty = 11;
+            receipt.nQty = 7;
             Assert.Equal("N", fetch.CheckAvailableStock(receipt));
             Assert.Equal("10", save.Insert_ProductKitDataAfterGRN(receipt));
         }

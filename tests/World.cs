@@ -21,25 +21,22 @@ namespace Tests
             Values["vKitNo"] = "K1";
             Values["vRandomizationCode"] = "R1";
             Values["vTreatment"] = "Active";
+            Values["vTransportMode"] = "Air";
             Values["nSiteNo"] = 1;
             Values["nQty"] = 1m;
             Values["user"] = DbHelper.Scalar("INSERT INTO UserMst (vUserName, vPassword, vUserTypeCode) VALUES ($1, 'new', 'PI') RETURNING iUserId::text", ws);
             DbHelper.Execute("INSERT INTO PasswordHistory VALUES ($1::int, 'old')", Values["user"]);
             DbHelper.Execute("INSERT INTO StudyMst (vWorkSpaceID, vProjectNo) VALUES ($1 || 'P', 'Parent')", ws);
             DbHelper.Execute("INSERT INTO StudyMst VALUES ($1, $1, 'Blinded', $1 || 'P', $2::int, $2::int)", ws, Values["user"]);
-            Values["nProductNo"] = DbHelper.Scalar("WITH t AS (INSERT INTO ProductTypeMst (vProductType) VALUES ('Kit') RETURNING *) INSERT INTO StudyProductMst (vWorkSpaceID, vProductName, nProductTypeID) SELECT $1, 'Drug X', nProductTypeID FROM t RETURNING nProductNo", ws);
-            Values["nBatchNo"] = DbHelper.Scalar("INSERT INTO ProductBatchMst (vWorkSpaceID, nProductNo, vBatchLotNo) VALUES ($1, $2, 'B-1') RETURNING nBatchNo", ws, Values["nProductNo"]);
+            Values["nProductNo"] = DbHelper.Scalar(@"WITH t AS (INSERT INTO ProductTypeMst (vProductType) VALUES ('Kit') RETURNING *), u AS (INSERT INTO UnitOfStockMst (vUnitofStock) VALUES ('Vial') RETURNING *)
+                INSERT INTO StudyProductMst (vWorkSpaceID, vProductName, nProductTypeID, nUnitofStockID) SELECT $1, 'Drug X', nProductTypeID, nUnitofStockID FROM t, u RETURNING nProductNo", ws);
+            Values["vBatchLotNo"] = "B-1";
+            Values["nBatchNo"] = DbHelper.Scalar("INSERT INTO ProductBatchMst (vWorkSpaceID, nProductNo, vBatchLotNo, dExpiryDate) VALUES ($1, $2, 'B-1', '2027-06-30') RETURNING nBatchNo", ws, Values["nProductNo"]);
             Values["nFromStorageLocationNo"] = Values["nStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName) VALUES ('Store A') RETURNING nStorageLocationNo");
-            Values["nToStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName) VALUES ('Store B') RETURNING nStorageLocationNo");
+            Values["nToStorageLocationNo"] = DbHelper.Scalar("WITH t AS (INSERT INTO StorageTypeMst (cFreezerFlag) VALUES ('Y') RETURNING *) INSERT INTO StorageLocationMst (vLocationName, nStorageTypeNo) SELECT 'Store B', nStorageTypeNo FROM t RETURNING nStorageLocationNo");
 
-            PmsProductReceiptMasterRepo receipts = new PmsProductReceiptMasterRepo();
-            PmsStudyProductReceiptDTO receipt = Dto<PmsStudyProductReceiptDTO>();
-            receipt.vTransactionType = "Receipt";
-            receipt.nToStorageLocationNo = receipt.nFromStorageLocationNo;
-            receipt.nFromStorageLocationNo = 0;
-            receipt.nQty = 10;
-            Values["nTransactionNo"] = receipt.nTransactionNo = int.Parse(receipts.InsertPmsProductReceiptHeaderMaster(receipt));
-            receipts.InsertPmsProductReceiptDetailsMaster(receipt);
+            Values["nTransactionNo"] = Move("Receipt", 0, (int)Values["nFromStorageLocationNo"], 10);
+            Move("QA release", (int)Values["nFromStorageLocationNo"], (int)Values["nToStorageLocationNo"], 4);
 
             PmsRecordSave save = new PmsRecordSave();
             DataTable list = new DataTable { Columns = { "vWorkSpaceID", "vRandomizationCode", "vTreatment", "cBlindedFlag" } };
@@ -65,6 +62,21 @@ namespace Tests
             save.Save_DosingDetail(new List<IMPDispensePlanDTO> { Dto<IMPDispensePlanDTO>() });
             DTOStudyProductLabel atSite = Dto<DTOStudyProductLabel>();
             save.Save_StudyProductLabelCreationDtl(new List<DTOStudyProductLabel> { atSite, new DTOStudyProductLabel { vWorkSpaceID = ws, nProductNo = atSite.nProductNo, nBatchNo = atSite.nBatchNo } });
+        }
+
+        /// <summary>A transaction of the world's batch moving qty between locations (0: none), with its transport detail.</summary>
+        public int Move(string type, int from, int to, decimal qty)
+        {
+            PmsProductReceiptMasterRepo receipts = new PmsProductReceiptMasterRepo();
+            PmsStudyProductReceiptDTO receipt = Dto<PmsStudyProductReceiptDTO>();
+            receipt.vTransactionType = type;
+            receipt.nFromStorageLocationNo = from;
+            receipt.nToStorageLocationNo = to;
+            receipt.nQty = qty;
+            receipt.nTransactionNo = int.Parse(receipts.InsertPmsProductReceiptHeaderMaster(receipt));
+            receipts.InsertProductTransactionDtlRepo(receipt);
+            receipts.InsertPmsProductReceiptDetailsMaster(receipt);
+            return receipt.nTransactionNo;
         }
 
         private PMSRandomizationDTO Screening()
