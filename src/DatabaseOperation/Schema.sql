@@ -135,7 +135,21 @@ CREATE VIEW StockOnHand AS
     SELECT vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo, sum(nQty) AS nQty FROM StockLedger GROUP BY vWorkSpaceID, nProductNo, nBatchNo, nStorageLocationNo;
 
 -- Users of all variants, by user type (role), and the passwords they had.
-CREATE TABLE UserMst (iUserId serial PRIMARY KEY, vUserName text UNIQUE, vPassword text, vUserTypeCode text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE UserMst (
+    iUserId serial PRIMARY KEY,
+    vUserName text UNIQUE,
+    vPassword text,
+    vUserTypeCode text,
+    vMobileNo text,
+    vEmailID text,
+    vOTP text,
+    dOTPOn timestamp,
+    iFailureCount int NOT NULL DEFAULT 0,
+    cBlockedFlag char(1) NOT NULL DEFAULT 'N',
+    cActiveFlag char(1) NOT NULL DEFAULT 'Y',
+    iModifyBy int,
+    dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
+);
 CREATE TABLE PasswordHistory (iUserId int NOT NULL, vPassword text, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 
 -- The randomization list: the treatment behind each code.
@@ -164,3 +178,14 @@ CREATE TABLE StudyProductViewUserType (vTableName text NOT NULL, vUserTypeCode t
 CREATE TABLE DosingDetail (vWorkSpaceID text NOT NULL, vTreatment text, iPeriod int, iDayNo int, iDoseNo int, nProductNo int, nQty numeric, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 -- Product labels, at head office (site 0) or at a site.
 CREATE TABLE StudyProductLabel (nLabelNo serial PRIMARY KEY, vWorkSpaceID text NOT NULL, nProductNo int, nBatchNo int, vLabelNo text, nSiteNo int NOT NULL DEFAULT 0, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+
+CREATE TABLE UserLoginDetails (nLoginNo serial PRIMARY KEY, iUserId int, vIPAddress text, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+-- What a user may do on a storage location.
+CREATE TABLE UserRights (nUserRightsNo serial PRIMARY KEY, iUserNo int NOT NULL, nStorageLocationNo int NOT NULL, cViewFlag char(1), cEditFlag char(1), iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+-- The menu items of a profile (user type).
+CREATE TABLE ProfileMenu (vUserTypeCode text NOT NULL, vMenuName text, iSeqNo int);
+CREATE TABLE PeriodMst (iPeriod int PRIMARY KEY, vPeriodName text);
+CREATE TABLE ClientMst (nClientNo serial PRIMARY KEY, vClientName text, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE TransporterMst (nTransporterNo serial PRIMARY KEY, vTransporterName text, vContactNo text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
+CREATE TABLE TransporterMst_History (LIKE TransporterMst);
+CREATE TRIGGER TransporterMst_Audit AFTER INSERT OR UPDATE ON TransporterMst FOR EACH ROW EXECUTE FUNCTION Audit();
