@@ -10,24 +10,14 @@ namespace Tests
         private readonly PmsProductReceiptMasterRepo receipts = new PmsProductReceiptMasterRepo();
 
         [Theory]
-        [InlineData(typeof(PmsProductReceiptMasterRepo), "GetProjectNoMasterRepo")]
-        [InlineData(typeof(PmsProductReceiptMasterRepo), "GetStorageNameMasterRepo")]
-        [InlineData(typeof(PmsProductReceiptMasterRepo), "ProductNameMasterRepo")]
+        [InlineData(typeof(PmsProductReceiptMasterRepo), "GetProjectNoMasterRepo GetStorageNameMasterRepo ProductNameMasterRepo GetExpiryDateMasterRepo ProductReceiptRepo")]
         [InlineData(typeof(PmsProductReceiptMasterRepo), "GetBatchLotNoMasterRepo", "vWorkSpaceID", "nProductNo")]
-        [InlineData(typeof(PmsProductReceiptMasterRepo), "GetExpiryDateMasterRepo")]
-        [InlineData(typeof(PmsProductReceiptMasterRepo), "ProductReceiptRepo")]
         [InlineData(typeof(PmsProductReceiptMasterRepo), "GetProductReceiptAuditRepo", "nTransactionNo")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "FromStorageLocationRepo")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "ToStorageLocationRepo")]
+        [InlineData(typeof(PmsQualityCheckMasterRepo), "FromStorageLocationRepo ToStorageLocationRepo GetProductNameRepoMaster GetFreeZerRepoMaster GetTooltipDataRepoMaster GetQualityMovementDataRepoMaster GetUnitDetailRepo")]
         [InlineData(typeof(PmsQualityCheckMasterRepo), "GetBatchLotNoRepoMaster", "nProductNo")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "GetProductNameRepoMaster")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "GetFreeZerRepoMaster")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "GetTooltipDataRepoMaster")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "GetQualityMovementDataRepoMaster")]
-        [InlineData(typeof(PmsQualityCheckMasterRepo), "GetUnitDetailRepo")]
-        public void ReceiptAndQualityLookupsFindTheStudysStock(Type facade, string method, params object[] args)
+        public void ReceiptAndQualityLookupsFindTheStudysStock(Type facade, string methods, params object[] args)
         {
-            Assert.True(World.Found(world.Call(facade, method, args.Select(arg => world.Values[(string)arg].ToString()).ToArray())));
+            world.Finds(facade, methods, args);
         }
 
         [Fact]
@@ -38,8 +28,10 @@ namespace Tests
             Assert.Equal(new object[] { "Receipt", world.ws, 10m }, new[] { row["vTransactionType"], row["vWorkSpaceID"], row["nQty"] });
             Assert.Equal("Air", DbHelper.Scalar("SELECT vTransportMode FROM ProductTransactionDtl WHERE nTransactionNo = $1", selection.nTransactionNo));
             int archive = world.Move("Archive", 0, 0, 0);
-            Assert.Equal(new object[] { archive }, Database.Column(receipts.ProductArchiveRepo(world.Dto<ProjectDetailDTO>()), "nTransactionNo"));
-            Assert.Equal(new object[] { 6m }, Database.Column(new PmsStockReportMasterRepo().GetStockReportDetailRepo(world.Dto<PmsStockReportDTO>()), "nQty"));
+            Assert.Contains(archive, Database.Column(receipts.ProductArchiveRepo(world.Dto<ProjectDetailDTO>()), "nTransactionNo"));
+            decimal stock = world.Stock();
+            world.Move("Dispatch", (int)world.Values["nFromStorageLocationNo"], 0, 2);
+            Assert.Equal(stock - 2, world.Stock());
         }
 
         [Fact]

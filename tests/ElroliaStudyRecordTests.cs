@@ -12,38 +12,16 @@ namespace Tests
         private readonly PmsRecordSave save = new PmsRecordSave();
 
         [Theory]
-        [InlineData("RandomizationDetailData")]
-        [InlineData("Proc_GetCodeUnblindData")]
-        [InlineData("Proc_GetNextVisitName")]
-        [InlineData("Proc_GetPreviousVisitData")]
-        [InlineData("Proc_AuditTrailOfSubject")]
-        [InlineData("GetScreeningAuditTrail")]
-        [InlineData("AllParentProject")]
-        [InlineData("PrincipalInvestigator")]
-        [InlineData("PrincipalInvestigatorWorkSpaceMst")]
-        [InlineData("View_ProjectManager")]
+        [InlineData("RandomizationDetailData Proc_GetCodeUnblindData Proc_GetNextVisitName Proc_GetPreviousVisitData Proc_AuditTrailOfSubject GetScreeningAuditTrail")]
+        [InlineData("AllParentProject PrincipalInvestigator PrincipalInvestigatorWorkSpaceMst View_ProjectManager")]
         [InlineData("CheckOldPassword", "user", "PI", "old")]
-        [InlineData("Proc_GetKitTypeWithouMapping")]
-        [InlineData("GetKitTypeNumber")]
-        [InlineData("GetVisitMappingProjectWise")]
-        [InlineData("GetKitDispensingDtlVisitWise")]
-        [InlineData("Proc_GetStudyProductDesignMst")]
-        [InlineData("Proc_GetTreatmentTypeMappingAuditTrail")]
-        [InlineData("GetStudyProductViewUserTypeCode")]
-        [InlineData("Proc_GetKitCreationHOandSiteWiseStock")]
-        [InlineData("Proc_GetSiteWiseQtyForKit")]
-        [InlineData("Proc_GetProductTypeforKitCreationOther")]
-        [InlineData("Proc_GetProductLabelStock")]
-        [InlineData("Proc_GetAvailableKitNo")]
-        [InlineData("Proc_GetGenrateIPLabelMatrix")]
-        [InlineData("Proc_GetQuantityForGenerateIPLabel")]
-        [InlineData("Proc_StudyProductLabelStockHoAndSite")]
-        [InlineData("Proc_GetAvailableProductLabelNo")]
-        [InlineData("Proc_GetDataForLabelPrint")]
-        [InlineData("CheckAvailableStock")]
-        public void StudyRecordsAreFound(string method, params object[] args)
+        [InlineData("Proc_GetKitTypeWithouMapping GetKitTypeNumber GetVisitMappingProjectWise GetKitDispensingDtlVisitWise")]
+        [InlineData("Proc_GetStudyProductDesignMst Proc_GetTreatmentTypeMappingAuditTrail GetStudyProductViewUserTypeCode")]
+        [InlineData("Proc_GetKitCreationHOandSiteWiseStock Proc_GetSiteWiseQtyForKit Proc_GetProductTypeforKitCreationOther Proc_GetProductLabelStock Proc_GetAvailableKitNo")]
+        [InlineData("Proc_GetGenrateIPLabelMatrix Proc_GetQuantityForGenerateIPLabel Proc_StudyProductLabelStockHoAndSite Proc_GetAvailableProductLabelNo Proc_GetDataForLabelPrint CheckAvailableStock")]
+        public void StudyRecordsAreFound(string methods, params object[] args)
         {
-            Assert.True(World.Found(world.Call(typeof(PmsRecordFetch), method, args)));
+            world.Finds(typeof(PmsRecordFetch), methods, args);
         }
 
         [Fact]
@@ -96,9 +74,9 @@ namespace Tests
         public void StockCheckSaysYesUpToTheStockAndKitsFollowTheReceipt()
         {
             var receipt = world.Dto<PmsStudyProductReceiptDTO>();
-            receipt.nQty = 6;
+            receipt.nQty = world.Stock();
             Assert.Equal("Y", fetch.CheckAvailableStock(receipt));
-            receipt.nQty = 7;
+            receipt.nQty++;
             Assert.Equal("N", fetch.CheckAvailableStock(receipt));
             Assert.Equal("10", save.Insert_ProductKitDataAfterGRN(receipt));
         }

@@ -1,5 +1,10 @@
 using BusinessDTO_ELROLIA;
 using BusinessOperation_ELROLIA.Repository;
+using BusinessOperation_LCS.Repository;
+using EmailSetupDTO = BusinessDTO_LCS.EmailSetupDTO;
+using PmsProductBatchDTO = BusinessDTO_LCS.PmsProductBatchDTO;
+using PmsStudyProductDTO = BusinessDTO_LCS.PmsStudyProductDTO;
+using PmsUnUsedIMPDTO = BusinessDTO_LCS.PmsUnUsedIMPDTO;
 using System.Collections;
 
 namespace Tests
@@ -17,6 +22,7 @@ namespace Tests
         private World()
         {
             Values["vWorkSpaceID"] = ws;
+            Values["parent"] = ws + "P";
             Values["vSubjectNo"] = "S1";
             Values["vKitNo"] = "K1";
             Values["vRandomizationCode"] = "R1";
@@ -24,19 +30,40 @@ namespace Tests
             Values["vTransportMode"] = "Air";
             Values["nSiteNo"] = 1;
             Values["nQty"] = 1m;
+            Values["vLabelNo"] = "L1";
+            Values["cVerifiedFlag"] = "N";
+            Values["cActiveFlag"] = "Y";
+            Values["vTransactionType"] = "Receipt";
+            Values["vUserTypeCode"] = "PI";
+            Values["vOperation"] = "Receipt";
+            Values["dFromDate"] = DateTime.Today.AddDays(-1);
+            Values["dToDate"] = DateTime.Today.AddDays(1);
             Values["user"] = DbHelper.Scalar("INSERT INTO UserMst (vUserName, vPassword, vUserTypeCode) VALUES ($1, 'new', 'PI') RETURNING iUserId::text", ws);
             DbHelper.Execute("INSERT INTO PasswordHistory VALUES ($1::int, 'old')", Values["user"]);
-            DbHelper.Execute("INSERT INTO StudyMst (vWorkSpaceID, vProjectNo) VALUES ($1 || 'P', 'Parent')", ws);
+            DbHelper.Execute("INSERT INTO StudyMst (vWorkSpaceID, vProjectNo) VALUES ($1 || 'P', $1 || 'P')", ws);
             DbHelper.Execute("INSERT INTO StudyMst VALUES ($1, $1, 'Blinded', $1 || 'P', $2::int, $2::int)", ws, Values["user"]);
-            Values["nProductNo"] = DbHelper.Scalar(@"WITH t AS (INSERT INTO ProductTypeMst (vProductType) VALUES ('Kit') RETURNING *), u AS (INSERT INTO UnitOfStockMst (vUnitofStock) VALUES ('Vial') RETURNING *)
-                INSERT INTO StudyProductMst (vWorkSpaceID, vProductName, nProductTypeID, nUnitofStockID) SELECT $1, 'Drug X', nProductTypeID, nUnitofStockID FROM t, u RETURNING nProductNo", ws);
+            Values["nProductTypeID"] = DbHelper.Scalar("INSERT INTO ProductTypeMst (vProductType) VALUES ('Kit') RETURNING nProductTypeID");
+            Values["nUnitofStockID"] = DbHelper.Scalar("INSERT INTO UnitOfStockMst (vUnitofStock) VALUES ('Vial') RETURNING nUnitofStockID");
+            Values["vProductName"] = "Drug X";
+            Values["nProductNo"] = int.Parse(new PmsStudyProductRepo().InsertPmsStudyProductData(Dto<PmsStudyProductDTO>()));
             Values["vBatchLotNo"] = "B-1";
-            Values["nBatchNo"] = DbHelper.Scalar("INSERT INTO ProductBatchMst (vWorkSpaceID, nProductNo, vBatchLotNo, dExpiryDate) VALUES ($1, $2, 'B-1', '2027-06-30') RETURNING nBatchNo", ws, Values["nProductNo"]);
+            Values["dExpiryDate"] = new DateTime(2027, 6, 30);
+            Values["nBatchNo"] = int.Parse(new PmsProductBatchMasterRepo().InsertPMSDataProductbatch(Dto<PmsProductBatchDTO>()));
             Values["nFromStorageLocationNo"] = Values["nStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName) VALUES ('Store A') RETURNING nStorageLocationNo");
-            Values["nToStorageLocationNo"] = DbHelper.Scalar("WITH t AS (INSERT INTO StorageTypeMst (cFreezerFlag) VALUES ('Y') RETURNING *) INSERT INTO StorageLocationMst (vLocationName, nStorageTypeNo) SELECT 'Store B', nStorageTypeNo FROM t RETURNING nStorageLocationNo");
+            Values["nStorageTypeNo"] = DbHelper.Scalar("INSERT INTO StorageTypeMst (cFreezerFlag) VALUES ('Y') RETURNING nStorageTypeNo");
+            Values["nToStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName, nStorageTypeNo) VALUES ('Store B', $1) RETURNING nStorageLocationNo", Values["nStorageTypeNo"]);
+            new PmsStorageAreaRepo().InsertEditStorageArearepo(new PmsStorageAreaDTO { nStorageLocationNo = (int)Values["nStorageLocationNo"], cActiveFlag = "Y" });
+            new PmsStockReceiptReportMasterRepo().InsertEmailSetup(new EmailSetupDTO { vWorkSpaceID = ws, vOperation = "Receipt", iUserId = int.Parse((string)Values["user"]) });
+            new PmsSponserMasterRepo().InsertDataClientMaster(new PmsSponserMasterDTO());
+            DbHelper.Execute("INSERT INTO DocTypeMst (vDocType) VALUES ('Invoice')");
 
             Values["nTransactionNo"] = Move("Receipt", 0, (int)Values["nFromStorageLocationNo"], 10);
             Move("QA release", (int)Values["nFromStorageLocationNo"], (int)Values["nToStorageLocationNo"], 4);
+            foreach (string type in new[] { "Transfer", "Dispatch", "Archive" })
+            {
+                Move(type, (int)Values["nFromStorageLocationNo"], (int)Values["nToStorageLocationNo"], 0);
+            }
+            new PmsUnUsedIMPRepo().InsertPMSUnsedIMPRepo(Dto<PmsUnUsedIMPDTO>());
 
             PmsRecordSave save = new PmsRecordSave();
             DataTable list = new DataTable { Columns = { "vWorkSpaceID", "vRandomizationCode", "vTreatment", "cBlindedFlag" } };
@@ -65,10 +92,11 @@ namespace Tests
         }
 
         /// <summary>A transaction of the world's batch moving qty between locations (0: none), with its transport detail.</summary>
-        public int Move(string type, int from, int to, decimal qty)
+        public int Move(string type, int from, int to, decimal qty, string workspace = null)
         {
             PmsProductReceiptMasterRepo receipts = new PmsProductReceiptMasterRepo();
             PmsStudyProductReceiptDTO receipt = Dto<PmsStudyProductReceiptDTO>();
+            receipt.vWorkSpaceID = workspace ?? ws;
             receipt.vTransactionType = type;
             receipt.nFromStorageLocationNo = from;
             receipt.nToStorageLocationNo = to;
@@ -77,6 +105,12 @@ namespace Tests
             receipts.InsertProductTransactionDtlRepo(receipt);
             receipts.InsertPmsProductReceiptDetailsMaster(receipt);
             return receipt.nTransactionNo;
+        }
+
+        /// <summary>The stock of the world's batch at the from-location, from the stock report.</summary>
+        public decimal Stock()
+        {
+            return (decimal)new PmsStockReportMasterRepo().GetStockReportDetailRepo(Dto<PmsStockReportDTO>()).Rows[0]["nQty"];
         }
 
         private PMSRandomizationDTO Screening()
@@ -109,12 +143,21 @@ namespace Tests
         /// Calls the facade method with the given arguments (a name of a world value stands for that
         /// value); the rest are the workspace for a string, else a DTO of the world.
         /// </summary>
-        public object Call(Type facade, string method, object[] args)
+        public object Call(Type facade, string method, params object[] args)
         {
             var info = facade.GetMethod(method);
-            return info.Invoke(Activator.CreateInstance(facade), info.GetParameters().Select((parameter, i) => i < args.Length
-                ? (args[i] is string name && Values.ContainsKey(name) ? Values[name] : args[i])
-                : parameter.ParameterType == typeof(string) ? ws : Dto(parameter.ParameterType)).ToArray());
+            return info.Invoke(Activator.CreateInstance(facade), info.GetParameters().Select((parameter, i) => i >= args.Length
+                ? (parameter.ParameterType == typeof(string) ? ws : Dto(parameter.ParameterType))
+                : Convert.ChangeType(args[i] is string name && Values.ContainsKey(name) ? Values[name] : args[i], parameter.ParameterType)).ToArray());
+        }
+
+        /// <summary>Asserts that each of the facade's methods (separated by spaces) finds something with these arguments.</summary>
+        public void Finds(Type facade, string methods, params object[] args)
+        {
+            foreach (string method in methods.Split(' '))
+            {
+                Assert.True(Found(Call(facade, method, args)), method);
+            }
         }
 
         /// <summary>Whether a facade's result holds something: rows, text other than 'N', true, items.</summary>

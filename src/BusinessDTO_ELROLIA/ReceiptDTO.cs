@@ -10,6 +10,7 @@ namespace BusinessDTO_ELROLIA
         public int nTransactionNo { get; set; }
         public string vTransactionType { get; set; }
         public string vWorkSpaceID { get; set; }
+        public string vToWorkSpaceID { get; set; }
         public string vRefDocNo { get; set; }
         public int nTransporterNo { get; set; }
         public string vTransportMode { get; set; }

@@ -80,6 +80,8 @@ CREATE TABLE StudyProductMst (
     vProductName text,
     nProductTypeID int,
     nUnitofStockID int,
+    cVerifiedFlag char(1) NOT NULL DEFAULT 'N',
+    dApprovalDate timestamp,
     cActiveFlag char(1) NOT NULL DEFAULT 'Y',
     iModifyBy int,
     dModifyOn timestamp NOT NULL DEFAULT clock_timestamp()
@@ -97,6 +99,7 @@ CREATE TABLE ProductTransactionHdr (
     nTransactionNo serial PRIMARY KEY,
     vTransactionType text NOT NULL,
     vWorkSpaceID text NOT NULL,
+    vToWorkSpaceID text,
     vRefDocNo text,
     vRemarks text,
     cQAFlag char(1) NOT NULL DEFAULT 'N',
@@ -189,3 +192,8 @@ CREATE TABLE ClientMst (nClientNo serial PRIMARY KEY, vClientName text, iModifyB
 CREATE TABLE TransporterMst (nTransporterNo serial PRIMARY KEY, vTransporterName text, vContactNo text, cActiveFlag char(1) NOT NULL DEFAULT 'Y', iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());
 CREATE TABLE TransporterMst_History (LIKE TransporterMst);
 CREATE TRIGGER TransporterMst_Audit AFTER INSERT OR UPDATE ON TransporterMst FOR EACH ROW EXECUTE FUNCTION Audit();
+CREATE VIEW View_ProtocolAndSite AS
+    SELECT p.vProjectNo AS vProtocolNo, s.vWorkSpaceID, s.vProjectNo FROM StudyMst p JOIN StudyMst s ON s.vParentWorkSpaceID = p.vWorkSpaceID;
+CREATE TABLE DocTypeMst (nDocTypeNo serial PRIMARY KEY, vDocType text);
+-- Who gets an e-mail when an operation happens in a workspace.
+CREATE TABLE EmailSetup (vWorkSpaceID text NOT NULL, vOperation text NOT NULL, iUserId int NOT NULL, iModifyBy int, dModifyOn timestamp NOT NULL DEFAULT clock_timestamp());

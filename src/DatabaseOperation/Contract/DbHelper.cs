@@ -65,6 +65,22 @@ namespace DatabaseOperation.Contract
             return Command(connection, sql, args).ExecuteNonQuery();
         }
 
+        /// <summary>The rows as objects whose properties take the columns of the same name.</summary>
+        public static List<T> List<T>(string sql, params object[] args) where T : new()
+        {
+            List<T> list = new List<T>();
+            foreach (DataRow row in Table(sql, args).Rows)
+            {
+                T item = new T();
+                foreach (var property in typeof(T).GetProperties().Where(property => row.Table.Columns.Contains(property.Name) && row[property.Name] != DBNull.Value))
+                {
+                    property.SetValue(item, row[property.Name]);
+                }
+                list.Add(item);
+            }
+            return list;
+        }
+
         /// <summary>
         /// Inserts a row when keyValue is 0 or empty, else updates the row with that key and stamps
         /// its dModifyOn; values go to the comma-separated columns in order. Returns the saved row's

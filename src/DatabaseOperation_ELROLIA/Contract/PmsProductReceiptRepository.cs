@@ -31,8 +31,8 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public string InsertDataPmsStudyProductHeader(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
-            return DbHelper.Save("ProductTransactionHdr", "nTransactionNo", 0, "vTransactionType,vWorkSpaceID,vRefDocNo,vRemarks,iModifyBy",
-                ObjProductReceiptMaster.vTransactionType, ObjProductReceiptMaster.vWorkSpaceID, ObjProductReceiptMaster.vRefDocNo, ObjProductReceiptMaster.vRemarks, ObjProductReceiptMaster.iModifyBy);
+            return DbHelper.Save("ProductTransactionHdr", "nTransactionNo", 0, "vTransactionType,vWorkSpaceID,vToWorkSpaceID,vRefDocNo,vRemarks,iModifyBy",
+                ObjProductReceiptMaster.vTransactionType, ObjProductReceiptMaster.vWorkSpaceID, ObjProductReceiptMaster.vToWorkSpaceID, ObjProductReceiptMaster.vRefDocNo, ObjProductReceiptMaster.vRemarks, ObjProductReceiptMaster.iModifyBy);
         }
 
         public string InsertDataProductTransactionDtl(PmsStudyProductReceiptDTO ObjProductReceiptMaster)

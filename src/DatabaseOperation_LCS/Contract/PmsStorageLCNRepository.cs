@@ -2,7 +2,6 @@ using BusinessDTO_LCS;
 using DatabaseOperation.Contract;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace DatabaseOperation_LCS.Contract
 {
@@ -31,8 +30,7 @@ namespace DatabaseOperation_LCS.Contract
 
         public IEnumerable<UserList> UserListData()
         {
-            return DbHelper.Table("SELECT iUserId, vUserName FROM UserMst WHERE cActiveFlag = 'Y' ORDER BY vUserName").Rows.Cast<DataRow>()
-                .Select(row => new UserList { iUserId = (int)row["iUserId"], vUserName = (string)row["vUserName"] }).ToList();
+            return DbHelper.List<UserList>("SELECT iUserId, vUserName FROM UserMst WHERE cActiveFlag = 'Y' ORDER BY vUserName");
         }
 
         public string InsertDataPmsUserRights(UserRights rights)
