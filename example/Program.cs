@@ -1,5 +1,5 @@
-// Creates a storage type and a storage location through the LCS facades, renames the location,
-// lists both and prints the location's audit trail. Runs against the database of setup-db.sh.
+// Creates a storage type and a storage location through the LCS facades, lists both and prints
+// the location's audit trail. Runs against the database of setup-db.sh.
 using BusinessDTO_LCS;
 using BusinessOperation_LCS.Repository;
 using System;
@@ -10,8 +10,6 @@ string type = types.InsertEditStorageType(new PmsStorageTypeDTO { vStorageType =
 PmsStorageLOCMasterRepo locations = new PmsStorageLOCMasterRepo();
 PmsStorageLocationDTO location = new PmsStorageLocationDTO { vLocationCode = "F-" + type, vLocationName = "Freezer room", nStorageTypeNo = int.Parse(type), cActiveFlag = "Y", iModifyBy = 1 };
 location.nStorageLocationNo = int.Parse(locations.InsertPMSDataStorage(location));
-location.vLocationName = "Freezer room, east wing";
-locations.InsertPMSDataStorage(location);
 
 Print("Storage type " + type, types.GetStorageTypeMasterRepo(type));
 Print("Active storage locations", locations.GetAllPmsStorageMaster(location));

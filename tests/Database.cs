@@ -2,10 +2,7 @@ using System.Data.Common;
 
 namespace Tests
 {
-    /// <summary>
-    /// Creates a fresh database pms_test from Schema.sql on the server of PMS_CONNECTION (default:
-    /// the local one) and points PMS_CONNECTION at it for the run.
-    /// </summary>
+    /// <summary>Creates a fresh database pms_test from Schema.sql and points PMS_CONNECTION at it.</summary>
     public class Database
     {
         public Database()
@@ -20,13 +17,11 @@ namespace Tests
             DbHelper.Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Schema.sql")));
         }
 
-        /// <summary>A new key for rows that no other test touches.</summary>
         public static string Key()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 12);
         }
 
-        /// <summary>The values of one column, row by row.</summary>
         public static object[] Column(DataTable table, string column)
         {
             return table.Rows.Cast<DataRow>().Select(row => row[column]).ToArray();

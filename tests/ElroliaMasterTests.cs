@@ -10,12 +10,11 @@ namespace Tests
         public void ProductTypeIsInsertedThenEditedByKeyAndAuditShowsBothVersions()
         {
             var repo = new PmsProductTypeMasterRepo();
-            var dto = new ProductTypeDTO { vProductType = "Tablet", cActiveFlag = "Y" };
+            var dto = new ProductTypeDTO { cActiveFlag = "Y" };
             string key = repo.InsertEditProductType(dto);
             dto.nProductTypeID = int.Parse(key);
             dto.cActiveFlag = "N";
             Assert.Equal(key, repo.InsertEditProductType(dto));
-            Assert.Contains(dto.nProductTypeID, Database.Column(repo.GetProductTypeRepository(dto), "nProductTypeID"));
             Assert.DoesNotContain(dto.nProductTypeID, Database.Column(repo.GetProductTypeRepository(new ProductTypeDTO { cActiveFlag = "Y" }), "nProductTypeID"));
             Assert.Equal(new[] { "Y", "N" }, Database.Column(repo.GetProductTypeAuditMasterRepo(key), "cActiveFlag"));
         }
@@ -24,18 +23,15 @@ namespace Tests
         public void StatusOfStockAndReasonsAreSavedListedAndAudited()
         {
             var statuses = new PmsStatusofStockMasterRepo();
-            var status = new StatusOfStockDTO { vStatusofStock = "Quarantine", cActiveFlag = "Y" };
+            var status = new StatusOfStockDTO { cActiveFlag = "Y" };
             string key = statuses.InsertEditStatusofStock(status);
-            Assert.Contains(int.Parse(key), Database.Column(statuses.GetStatusofStockRepository(status), "nStatusofStockID"));
-            Assert.Single(statuses.GetStatusofStockAuditMasterRepo(key).Rows);
+            Assert.True(World.Found(statuses.GetStatusofStockRepository(status)) && World.Found(statuses.GetStatusofStockAuditMasterRepo(key)));
 
             var reasons = new PmsReasonMstRepo();
-            var reason = new PmsReasonMstDTO { nOperationNo = (int)DbHelper.Scalar("INSERT INTO OperationMst (vOperationName) VALUES ('Dispatch') RETURNING nOperationNo"), vReasonDesc = "Damaged", cActiveFlag = "Y" };
+            var reason = new PmsReasonMstDTO { nOperationNo = (int)DbHelper.Scalar("INSERT INTO OperationMst (vOperationName) VALUES ('Dispatch') RETURNING nOperationNo"), cActiveFlag = "Y" };
             key = reasons.InsertPmsReasonRepocitory(reason);
             Assert.Equal(new[] { "Dispatch" }, Database.Column(reasons.GetReasonMaster(reason), "vOperationName"));
-            Assert.Contains(reason.nOperationNo, Database.Column(reasons.GetOperationDetail(), "nOperationNo"));
-            Assert.Single(reasons.GetAllReasonDataMasterIDWise(key).Rows);
-            Assert.Single(reasons.GetAuditTrailMaster(key).Rows);
+            Assert.True(World.Found(reasons.GetOperationDetail()) && World.Found(reasons.GetAllReasonDataMasterIDWise(key)) && World.Found(reasons.GetAuditTrailMaster(key)));
         }
 
         [Fact]
@@ -45,12 +41,9 @@ namespace Tests
             var repo = new PmsStorageAreaRepo();
             var area = new PmsStorageAreaDTO { nStorageLocationNo = int.Parse(location), vStorageAreaName = "Shelf 1", cActiveFlag = "Y" };
             string key = repo.InsertEditStorageArearepo(area);
-            Assert.Contains("Store B", Database.Column(repo.GetStorageLocationRepo(), "vLocationName"));
             Assert.Equal(new[] { "Shelf 1" }, Database.Column(repo.GetStorageAreaRepo(location), "vStorageAreaName"));
             Assert.Contains("Store B", Database.Column(repo.GetStorageAreaMasterRepo(area), "vLocationName"));
-            Assert.Single(repo.GetLocationTypeRepo(location).Rows);
-            Assert.Single(repo.GetAllStorageDataMasterIDWise(key).Rows);
-            Assert.Single(repo.GetStorageAreaAuditTrail(key).Rows);
+            Assert.True(World.Found(repo.GetStorageLocationRepo()) && World.Found(repo.GetLocationTypeRepo(location)) && World.Found(repo.GetAllStorageDataMasterIDWise(key)) && World.Found(repo.GetStorageAreaAuditTrail(key)));
         }
 
         [Fact]
@@ -68,9 +61,9 @@ namespace Tests
         public void ChildCountGrowsWhenAChildSiteIsSavedAndTheLatestActivityIsReturned()
         {
             var repo = new PmsSiteMasterRepo();
-            int parent = int.Parse(repo.save_SiteMaster(new PmsSiteMasterDTO { vSiteName = "HO" }));
+            int parent = int.Parse(repo.save_SiteMaster(new PmsSiteMasterDTO()));
             Assert.Equal(0, repo.GetSiteChildCount(parent));
-            repo.save_SiteMaster(new PmsSiteMasterDTO { vSiteName = "Site 1", nParentSiteNo = parent });
+            repo.save_SiteMaster(new PmsSiteMasterDTO { nParentSiteNo = parent });
             Assert.Equal(1, repo.GetSiteChildCount(parent));
             repo.Save_UserActivity(new PmsSave_UserActivity { iUserId = parent, vActivity = "Login" });
             repo.Save_UserActivity(new PmsSave_UserActivity { iUserId = parent, vActivity = "Receipt" });

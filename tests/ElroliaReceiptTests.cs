@@ -54,26 +54,27 @@ namespace Tests
         {
             int[] receipt = new[] { 0, 0, 0 }.Select(none => world.Move("Receipt", 0, 0, 0)).ToArray();
             var quality = new PmsQualityCheckMasterRepo();
+            ProductReceiptSelectioNData By(int no, int user, string approved = null) => new ProductReceiptSelectioNData { nTransactionNo = no, iModifyBy = user, cApprovedFlag = approved };
             Assert.Equal("True,False,False", Rights(receipt[0], 1));
-            foreach (int no in receipt) receipts.InsertPmsProductReceiptDtlQA(new ProductReceiptSelectioNData { nTransactionNo = no, iModifyBy = 1 });
+            foreach (int no in receipt) receipts.InsertPmsProductReceiptDtlQA(By(no, 1));
             Assert.Equal("False,False,False", Rights(receipt[0], 1));
             Assert.Equal("False,True,False", Rights(receipt[0], 2));
             Assert.Equal("N", quality.CheckIsQAReviewDone(new PmsStudyProductReceiptDTO { nTransactionNo = receipt[0] }));
             foreach (int no in receipt) receipts.InsertPmsProductReceiptDtlReview(new ProductReceiptReviewData { nTransactionNo = no, iModifyBy = 2 });
             Assert.Equal("Y", quality.CheckIsQAReviewDone(new PmsStudyProductReceiptDTO { nTransactionNo = receipt[0] }));
             Assert.Equal("False,False,True", Rights(receipt[0], 3));
-            receipts.InsertReviewerApprovedRejectedRepo(new ProductReceiptSelectioNData { nTransactionNo = receipt[0], cApprovedFlag = "Y", iModifyBy = 3 });
-            receipts.InsertReviewerApprovedRejectedRepo(new ProductReceiptSelectioNData { nTransactionNo = receipt[1], cApprovedFlag = "N", iModifyBy = 3 });
+            receipts.InsertReviewerApprovedRejectedRepo(By(receipt[0], 3, "Y"));
+            receipts.InsertReviewerApprovedRejectedRepo(By(receipt[1], 3, "N"));
             Assert.Equal(new[] { "N", "N", "N", "Y" }, Database.Column(receipts.GetProductReceiptAuditRepo(receipt[0].ToString()), "cApprovedFlag"));
             Assert.Equal("False,False,False", Rights(receipt[1], 4));
 
             int rejected = world.Move("Receipt", 0, 0, 0);
-            receipts.InsertPmsProductReceiptDtlQARejected(new ProductReceiptSelectioNData { nTransactionNo = rejected, iModifyBy = 1 });
+            receipts.InsertPmsProductReceiptDtlQARejected(By(rejected, 1));
             Assert.Equal("False,False,False", Rights(rejected, 2));
             var returns = new PmsProductReturnMasterRepo();
-            Assert.Equal("", returns.InsertPmsProductReturnDtlQA(new ProductReceiptSelectioNData { nTransactionNo = receipt[2] }));
+            Assert.Equal("", returns.InsertPmsProductReturnDtlQA(By(receipt[2], 1)));
             int returned = world.Move("Return", 0, 0, 0);
-            Assert.Equal(returned.ToString(), returns.InsertPmsProductReturnDtlQA(new ProductReceiptSelectioNData { nTransactionNo = returned, iModifyBy = 1 }));
+            Assert.Equal(returned.ToString(), returns.InsertPmsProductReturnDtlQA(By(returned, 1)));
             Assert.Equal("False,True,False", Rights(returned, 2));
         }
     }

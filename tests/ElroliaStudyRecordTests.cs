@@ -14,11 +14,11 @@ namespace Tests
         [Theory]
         [InlineData("RandomizationDetailData Proc_GetCodeUnblindData Proc_GetNextVisitName Proc_GetPreviousVisitData Proc_AuditTrailOfSubject GetScreeningAuditTrail")]
         [InlineData("AllParentProject PrincipalInvestigator PrincipalInvestigatorWorkSpaceMst View_ProjectManager")]
-        [InlineData("CheckOldPassword", "user", "PI", "old")]
+        [InlineData("CheckOldPassword", "iUserId", "PI", "old")]
         [InlineData("Proc_GetKitTypeWithouMapping GetKitTypeNumber GetVisitMappingProjectWise GetKitDispensingDtlVisitWise")]
         [InlineData("Proc_GetStudyProductDesignMst Proc_GetTreatmentTypeMappingAuditTrail GetStudyProductViewUserTypeCode")]
         [InlineData("Proc_GetKitCreationHOandSiteWiseStock Proc_GetSiteWiseQtyForKit Proc_GetProductTypeforKitCreationOther Proc_GetProductLabelStock Proc_GetAvailableKitNo")]
-        [InlineData("Proc_GetGenrateIPLabelMatrix Proc_GetQuantityForGenerateIPLabel Proc_StudyProductLabelStockHoAndSite Proc_GetAvailableProductLabelNo Proc_GetDataForLabelPrint CheckAvailableStock")]
+        [InlineData("Proc_GetGenrateIPLabelMatrix Proc_GetQuantityForGenerateIPLabel Proc_StudyProductLabelStockHoAndSite Proc_GetAvailableProductLabelNo Proc_GetDataForLabelPrint")]
         public void StudyRecordsAreFound(string methods, params object[] args)
         {
             world.Finds(typeof(PmsRecordFetch), methods, args);

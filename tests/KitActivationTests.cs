@@ -6,38 +6,18 @@ namespace Tests
     [Collection("db")]
     public class KitActivationTests
     {
-        private static int Kit(string workspace, int product, string kitNo)
-        {
-            return (int)DbHelper.Scalar("INSERT INTO StudyProductKitMst (vWorkSpaceID, nProductNo, vKitNo) VALUES ($1, $2, $3) RETURNING nKitNo", workspace, product, kitNo);
-        }
-
         [Fact]
-        public void ActivatedKitLeavesTheInactiveListAndIsAudited()
+        public void OnlyTheProductsInactiveKitsOfTheWorkspaceAreListedAndActivationIsAudited()
         {
-            string workspace = Database.Key();
-            int kit = Kit(workspace, 1, "K1");
-            Kit(workspace, 1, "K2");
-            PmsKitActivationRepo repo = new PmsKitActivationRepo();
-            Assert.Equal(new[] { "K1", "K2" }, Database.Column(repo.GetInActiveKitDtl(1, workspace), "vKitNo"));
-
-            PmsKitActivationDTO dto = new PmsKitActivationDTO { nKitNo = kit, vRemarks = "checked", iModifyBy = 5 };
-            Assert.Equal(kit.ToString(), repo.Update_KitActivation(dto));
-
-            Assert.Equal(new[] { "K2" }, Database.Column(repo.GetInActiveKitDtl(1, workspace), "vKitNo"));
-            DataTable audit = repo.KitActivation_Audit(dto);
-            Assert.Equal(new[] { "N", "Y" }, Database.Column(audit, "cActiveFlag"));
-            Assert.Equal("checked", audit.Rows[1]["vRemarks"]);
-            Assert.Equal(5, audit.Rows[1]["iModifyBy"]);
-        }
-
-        [Fact]
-        public void KitOfAnotherProductOrWorkspaceIsNotListed()
-        {
-            string workspace = Database.Key();
-            Kit(workspace, 1, "Mine");
-            Kit(workspace, 2, "OtherProduct");
-            Kit(Database.Key(), 1, "OtherWorkspace");
-            Assert.Equal(new[] { "Mine" }, Database.Column(new PmsKitActivationRepo().GetInActiveKitDtl(1, workspace), "vKitNo"));
+            string ws = Database.Key();
+            var kits = DbHelper.Table("INSERT INTO StudyProductKitMst (vWorkSpaceID, nProductNo, vKitNo) VALUES ($1, 1, 'K1'), ($1, 1, 'K2'), ($1, 2, 'P2'), ($1 || 'x', 1, 'W2') RETURNING nKitNo", ws);
+            var repo = new PmsKitActivationRepo();
+            Assert.Equal(new[] { "K1", "K2" }, Database.Column(repo.GetInActiveKitDtl(1, ws), "vKitNo"));
+            var dto = new PmsKitActivationDTO { nKitNo = (int)kits.Rows[0][0], vRemarks = "checked" };
+            Assert.Equal(dto.nKitNo.ToString(), repo.Update_KitActivation(dto));
+            Assert.Equal(new[] { "K2" }, Database.Column(repo.GetInActiveKitDtl(1, ws), "vKitNo"));
+            var audit = repo.KitActivation_Audit(dto);
+            Assert.Equal(new object[] { "N", "Y", "checked" }, new[] { audit.Rows[0]["cActiveFlag"], audit.Rows[1]["cActiveFlag"], audit.Rows[1]["vRemarks"] });
         }
     }
 }

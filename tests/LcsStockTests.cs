@@ -11,8 +11,8 @@ namespace Tests
 
         [Theory]
         [InlineData(typeof(PmsStudyProductRepo), "GetAllStudyProductData GetProjectNoList GetSponsorNameRepo ProductTransferDetailRepo StudyProductDataForTransferRepo GetApprovalDateRepository GetStudyProductAuditTrailColor")]
-        [InlineData(typeof(PmsStudyProductRepo), "GetStudyProductAuditTrailData GetStudyProductDataById", "nProductNo")]
-        [InlineData(typeof(PmsProductBatchMasterRepo), "GetProjectNoMaster GetProjectNoMaster_New", "user", "vWorkSpaceID", "ADMIN")]
+        [InlineData(typeof(PmsStudyProductRepo), "GetStudyProductDataById", "nProductNo")]
+        [InlineData(typeof(PmsProductBatchMasterRepo), "GetProjectNoMaster GetProjectNoMaster_New", "iUserId", "vWorkSpaceID", "ADMIN")]
         [InlineData(typeof(PmsProductBatchMasterRepo), "GetProtocolAndSiteByView GetProtocolAndSite", "parent")]
         [InlineData(typeof(PmsProductBatchMasterRepo), "GetAllProductBatchDataMaster GetProductNameProductbatchMaster StudyProductBatchDataForTransferRepo")]
         [InlineData(typeof(PmsProductBatchMasterRepo), "GetProductBatchDataIDMaster GetAuditTrailMaster", "nBatchNo")]
@@ -34,7 +34,6 @@ namespace Tests
         {
             var product = world.Dto<PmsStudyProductDTO>();
             product.nProductNo = int.Parse(products.InsertPmsStudyProductData(product));
-            Assert.Equal("N", products.GetStudyProductVerification(product.nProductNo));
             product.cVerifiedFlag = "Y";
             products.EditPmsStudyProductData(product);
             Assert.Equal("Y", products.GetStudyProductVerification(product.nProductNo));

@@ -9,61 +9,51 @@ using System.Collections;
 
 namespace Tests
 {
-    /// <summary>
-    /// One study with its product, batch, stores, stock, kits, labels and subject, made once for the
-    /// run; DTOs and arguments for the facades are filled from its values by property name.
-    /// </summary>
+    /// <summary>One study with its stock, kits and subject, made once; DTOs are filled from its values by property name.</summary>
     public class World
     {
         public static readonly Lazy<World> Instance = new Lazy<World>(() => new World());
         public readonly string ws = Database.Key();
-        public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        public readonly Dictionary<string, object> Values = new Dictionary<string, object>
+        {
+            ["vSubjectNo"] = "S1", ["vKitNo"] = "K1", ["vRandomizationCode"] = "R1", ["vTreatment"] = "Active", ["vTransportMode"] = "Air", ["nQty"] = 1m, ["vLabelNo"] = "L1", ["vBarcode"] = "L1", ["nOperationNo"] = 0,
+            ["cVerifiedFlag"] = "N", ["cActiveFlag"] = "Y", ["vTransactionType"] = "Receipt", ["vUserTypeCode"] = "PI", ["vOperation"] = "Receipt", ["vProductName"] = "Drug X", ["vStatus"] = "Screening",
+            ["vBatchLotNo"] = "B-1", ["dExpiryDate"] = new DateTime(2027, 6, 30), ["dFromDate"] = DateTime.Today.AddDays(-1), ["dToDate"] = DateTime.Today.AddDays(1),
+        };
 
         private World()
         {
-            Values["vWorkSpaceID"] = ws;
+            Values["vWorkSpaceID"] = Values["vProjectNo"] = ws;
             Values["parent"] = ws + "P";
-            Values["vSubjectNo"] = "S1";
-            Values["vKitNo"] = "K1";
-            Values["vRandomizationCode"] = "R1";
-            Values["vTreatment"] = "Active";
-            Values["vTransportMode"] = "Air";
-            Values["nSiteNo"] = 1;
-            Values["nQty"] = 1m;
-            Values["vLabelNo"] = "L1";
-            Values["cVerifiedFlag"] = "N";
-            Values["cActiveFlag"] = "Y";
-            Values["vTransactionType"] = "Receipt";
-            Values["vUserTypeCode"] = "PI";
-            Values["vOperation"] = "Receipt";
-            Values["dFromDate"] = DateTime.Today.AddDays(-1);
-            Values["dToDate"] = DateTime.Today.AddDays(1);
-            Values["user"] = DbHelper.Scalar("INSERT INTO UserMst (vUserName, vPassword, vUserTypeCode) VALUES ($1, 'new', 'PI') RETURNING iUserId::text", ws);
-            DbHelper.Execute("INSERT INTO PasswordHistory VALUES ($1::int, 'old')", Values["user"]);
-            DbHelper.Execute("INSERT INTO StudyMst (vWorkSpaceID, vProjectNo) VALUES ($1 || 'P', $1 || 'P')", ws);
-            DbHelper.Execute("INSERT INTO StudyMst VALUES ($1, $1, 'Blinded', $1 || 'P', $2::int, $2::int)", ws, Values["user"]);
+            Values["iUserId"] = DbHelper.Scalar("INSERT INTO UserMst (vUserName, vPassword, vUserTypeCode) VALUES ($1, 'new', 'PI') RETURNING iUserId", ws);
+            DbHelper.Execute("INSERT INTO PasswordHistory VALUES ($1, 'old')", Values["iUserId"]);
+            DbHelper.Execute("INSERT INTO StudyMst (vWorkSpaceID, vProjectNo, nScopeNo) VALUES ($1 || 'P', $1 || 'P', 0)", ws);
+            DbHelper.Execute("INSERT INTO StudyMst VALUES ($1, $1, 'Blinded', $1 || 'P', $2, $2, 0)", ws, Values["iUserId"]);
+            Values["nSiteNo"] = int.Parse(new PmsSiteMasterRepo().save_SiteMaster(new PmsSiteMasterDTO { nParentSiteNo = 1 }));
             Values["nProductTypeID"] = DbHelper.Scalar("INSERT INTO ProductTypeMst (vProductType) VALUES ('Kit') RETURNING nProductTypeID");
             Values["nUnitofStockID"] = DbHelper.Scalar("INSERT INTO UnitOfStockMst (vUnitofStock) VALUES ('Vial') RETURNING nUnitofStockID");
-            Values["vProductName"] = "Drug X";
             Values["nProductNo"] = int.Parse(new PmsStudyProductRepo().InsertPmsStudyProductData(Dto<PmsStudyProductDTO>()));
-            Values["vBatchLotNo"] = "B-1";
-            Values["dExpiryDate"] = new DateTime(2027, 6, 30);
             Values["nBatchNo"] = int.Parse(new PmsProductBatchMasterRepo().InsertPMSDataProductbatch(Dto<PmsProductBatchDTO>()));
-            Values["nFromStorageLocationNo"] = Values["nStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName) VALUES ('Store A') RETURNING nStorageLocationNo");
+            int a = (int)DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName) VALUES ('Store A') RETURNING nStorageLocationNo");
+            Values["nFromStorageLocationNo"] = Values["nStorageLocationNo"] = a;
             Values["nStorageTypeNo"] = DbHelper.Scalar("INSERT INTO StorageTypeMst (cFreezerFlag) VALUES ('Y') RETURNING nStorageTypeNo");
-            Values["nToStorageLocationNo"] = DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName, nStorageTypeNo) VALUES ('Store B', $1) RETURNING nStorageLocationNo", Values["nStorageTypeNo"]);
-            new PmsStorageAreaRepo().InsertEditStorageArearepo(new PmsStorageAreaDTO { nStorageLocationNo = (int)Values["nStorageLocationNo"], cActiveFlag = "Y" });
-            new PmsStockReceiptReportMasterRepo().InsertEmailSetup(new EmailSetupDTO { vWorkSpaceID = ws, vOperation = "Receipt", iUserId = int.Parse((string)Values["user"]) });
+            int b = (int)DbHelper.Scalar("INSERT INTO StorageLocationMst (vLocationName, nStorageTypeNo) VALUES ('Store B', $1) RETURNING nStorageLocationNo", Values["nStorageTypeNo"]);
+            Values["nToStorageLocationNo"] = b;
+            new PmsStorageAreaRepo().InsertEditStorageArearepo(Dto<PmsStorageAreaDTO>());
+            new PmsStockReceiptReportMasterRepo().InsertEmailSetup(Dto<EmailSetupDTO>());
             new PmsSponserMasterRepo().InsertDataClientMaster(new PmsSponserMasterDTO());
-            DbHelper.Execute("INSERT INTO DocTypeMst (vDocType) VALUES ('Invoice')");
+            DbHelper.Execute("INSERT INTO DocTypeMst (vDocType) VALUES ('Invoice'); INSERT INTO TransportModeMst (vTransportMode) VALUES ('Air'); INSERT INTO ProductFormMst (vProductForm) VALUES ('Tablet')");
+            DbHelper.Execute("INSERT INTO DateTimeFormatMst VALUES (1, 'dd-MM-yyyy')");
+            new PmsReasonMstRepo().InsertPmsReasonRepocitory(Dto<PmsReasonMstDTO>());
 
-            Values["nTransactionNo"] = Move("Receipt", 0, (int)Values["nFromStorageLocationNo"], 10);
-            Move("QA release", (int)Values["nFromStorageLocationNo"], (int)Values["nToStorageLocationNo"], 4);
+            Values["nTransactionNo"] = Move("Receipt", 0, a, 10);
+            Move("QA release", a, b, 4);
             foreach (string type in new[] { "Transfer", "Dispatch", "Archive" })
             {
-                Move(type, (int)Values["nFromStorageLocationNo"], (int)Values["nToStorageLocationNo"], 0);
+                Move(type, a, b, 0);
             }
             new PmsUnUsedIMPRepo().InsertPMSUnsedIMPRepo(Dto<PmsUnUsedIMPDTO>());
+            new PmsProductDispenseMasterRepo().InsertCombinationalInfo(new List<BusinessDTO_LCS.combinational> { Dto<BusinessDTO_LCS.combinational>() });
 
             PmsRecordSave save = new PmsRecordSave();
             DataTable list = new DataTable { Columns = { "vWorkSpaceID", "vRandomizationCode", "vTreatment", "cBlindedFlag" } };
@@ -77,12 +67,9 @@ namespace Tests
             visit2.iVisitNo = 2;
             save.Save_StudyProductKitDispensingDtl(new List<StudyProductKitCreationDTO> { visit1, visit2 });
             save.Save_StudyProductKitCreationDtl(new List<StudyProductKitCreationDTO> { visit1, visit1 });
-            foreach (object kit in Database.Column(DbHelper.Table("UPDATE StudyProductKitMst SET cActiveFlag = 'Y' WHERE vWorkSpaceID = $1 RETURNING nKitNo", ws), "nKitNo"))
-            {
-                visit1.nKitNo = (int)kit;
-            }
+            visit1.nKitNo = (int)DbHelper.Scalar("UPDATE StudyProductKitMst SET cActiveFlag = 'Y' WHERE vWorkSpaceID = $1 RETURNING nKitNo", ws);
             save.Save_InsertKitAllocation(visit1);
-            Values["nSubjectNo"] = save.Save_SubjectMaster(Screening()).Rows[0]["nSubjectNo"];
+            Values["nSubjectNo"] = save.Save_SubjectMaster(Dto<PMSRandomizationDTO>()).Rows[0]["nSubjectNo"];
             Values["nMappingNo"] = save.Save_TreatmentTypeMapping(new List<TreatmentTypeMappingDTO> { Dto<TreatmentTypeMappingDTO>() }).Tables[0].Rows[0]["nMappingNo"];
             save.Save_StudyProductDesign(new List<StudyProductDesignDTO> { Dto<StudyProductDesignDTO>() });
             save.Save_StudyProductViewUserTypeDtl(new StudyProductViewUserTypeDTO { vTableName = ws, vUserTypeCode = new[] { "PI" } });
@@ -91,7 +78,6 @@ namespace Tests
             save.Save_StudyProductLabelCreationDtl(new List<DTOStudyProductLabel> { atSite, new DTOStudyProductLabel { vWorkSpaceID = ws, nProductNo = atSite.nProductNo, nBatchNo = atSite.nBatchNo } });
         }
 
-        /// <summary>A transaction of the world's batch moving qty between locations (0: none), with its transport detail.</summary>
         public int Move(string type, int from, int to, decimal qty, string workspace = null)
         {
             PmsProductReceiptMasterRepo receipts = new PmsProductReceiptMasterRepo();
@@ -107,20 +93,11 @@ namespace Tests
             return receipt.nTransactionNo;
         }
 
-        /// <summary>The stock of the world's batch at the from-location, from the stock report.</summary>
         public decimal Stock()
         {
             return (decimal)new PmsStockReportMasterRepo().GetStockReportDetailRepo(Dto<PmsStockReportDTO>()).Rows[0]["nQty"];
         }
 
-        private PMSRandomizationDTO Screening()
-        {
-            PMSRandomizationDTO subject = Dto<PMSRandomizationDTO>();
-            subject.vStatus = "Screening";
-            return subject;
-        }
-
-        /// <summary>A DTO whose properties named like a value of the world hold that value.</summary>
         public T Dto<T>()
         {
             return (T)Dto(typeof(T));
@@ -139,10 +116,6 @@ namespace Tests
             return dto;
         }
 
-        /// <summary>
-        /// Calls the facade method with the given arguments (a name of a world value stands for that
-        /// value); the rest are the workspace for a string, else a DTO of the world.
-        /// </summary>
         public object Call(Type facade, string method, params object[] args)
         {
             var info = facade.GetMethod(method);
@@ -151,7 +124,6 @@ namespace Tests
                 : Convert.ChangeType(args[i] is string name && Values.ContainsKey(name) ? Values[name] : args[i], parameter.ParameterType)).ToArray());
         }
 
-        /// <summary>Asserts that each of the facade's methods (separated by spaces) finds something with these arguments.</summary>
         public void Finds(Type facade, string methods, params object[] args)
         {
             foreach (string method in methods.Split(' '))
@@ -160,7 +132,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Whether a facade's result holds something: rows, text other than 'N', true, items.</summary>
         public static bool Found(object result)
         {
             return result switch

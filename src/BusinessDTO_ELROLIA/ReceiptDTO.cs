@@ -1,10 +1,7 @@
 
 namespace BusinessDTO_ELROLIA
 {
-    /// <summary>
-    /// One stock transaction: its header, how it travelled, and one product and batch moving out of
-    /// the from-location and into the to-location (0 where there is none).
-    /// </summary>
+    /// <summary>A stock transaction moving a product batch out of one location and into another (0: none).</summary>
     public class PmsStudyProductReceiptDTO
     {
         public int nTransactionNo { get; set; }

@@ -39,9 +39,7 @@ namespace DatabaseOperation.Contract
             return table;
         }
 
-        /// <summary>
-        /// One table per statement; statements are separated by ';' and each takes the same values.
-        /// </summary>
+        /// <summary>One table per statement (separated by ';'), each taking the same values.</summary>
         public static DataSet Set(string sql, params object[] args)
         {
             DataSet set = new DataSet();
@@ -81,11 +79,7 @@ namespace DatabaseOperation.Contract
             return list;
         }
 
-        /// <summary>
-        /// Inserts a row when keyValue is 0 or empty, else updates the row with that key and stamps
-        /// its dModifyOn; values go to the comma-separated columns in order. Returns the saved row's
-        /// key as text.
-        /// </summary>
+        /// <summary>Inserts the row when keyValue is 0 or empty, else updates that row; returns its key as text.</summary>
         public static string Save(string table, string key, object keyValue, string columns, params object[] values)
         {
             string[] names = columns.Split(',');
@@ -102,10 +96,7 @@ namespace DatabaseOperation.Contract
             return Table($"SELECT * FROM {table}_History WHERE {key}::text = $1 ORDER BY dModifyOn", Convert.ToString(keyValue));
         }
 
-        /// <summary>
-        /// Runs the statement once per row of values, all in one transaction, and returns the rows
-        /// the statements returned (RETURNING ...) in one table.
-        /// </summary>
+        /// <summary>Runs the statement once per row of values in one transaction; returns what they returned.</summary>
         public static DataTable Batch(string sql, IEnumerable<object[]> rows)
         {
             using NpgsqlConnection connection = Open();

@@ -85,7 +85,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT dExpiryDate FROM ProductBatchMst WHERE nProductNo = $1 AND vBatchLotNo = $2", ProductBatchExpiryDate.nProductNo, ProductBatchExpiryDate.vBatchLotNo);
         }
 
-        /// <summary>The ledger rows of a transaction, with product and batch, for the QA and review screens.</summary>
         public DataTable StudyProductSelectionDataRepository(ProductReceiptSelectioNData ProductReceiptSelectioNData)
         {
             return DbHelper.Table(@"SELECT l.*, p.vProductName, b.vBatchLotNo, b.dExpiryDate FROM StockLedger l JOIN StudyProductMst p USING (nProductNo)

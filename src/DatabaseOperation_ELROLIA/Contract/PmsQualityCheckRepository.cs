@@ -6,7 +6,6 @@ namespace DatabaseOperation_ELROLIA.Contract
 {
     public class PmsQualityCheckRepository
     {
-        /// <summary>The locations that hold stock.</summary>
         public DataTable FromStorageLocation()
         {
             return DbHelper.Table("SELECT nStorageLocationNo, vLocationName FROM StorageLocationMst WHERE nStorageLocationNo IN (SELECT nStorageLocationNo FROM StockOnHand WHERE nQty > 0) ORDER BY vLocationName");
@@ -32,7 +31,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT l.nStorageLocationNo, l.vLocationName FROM StorageLocationMst l JOIN StorageTypeMst t USING (nStorageTypeNo) WHERE t.cFreezerFlag = 'Y' AND l.cActiveFlag = 'Y' ORDER BY l.vLocationName");
         }
 
-        /// <summary>The stock of the project by product, batch and location.</summary>
         public DataTable GetToolTipData(string projectid)
         {
             return DbHelper.Table(@"SELECT p.vProductName, b.vBatchLotNo, b.dExpiryDate, l.vLocationName, s.nQty FROM StockOnHand s JOIN StudyProductMst p USING (nProductNo)
@@ -51,7 +49,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return (string)DbHelper.Scalar("SELECT CASE WHEN count(*) > 0 THEN 'Y' ELSE 'N' END FROM ProductTransactionHdr WHERE nTransactionNo = $1 AND cQAFlag = 'Y' AND cReviewFlag = 'Y'", objPmsStudyProductReceipt.nTransactionNo);
         }
 
-        /// <summary>The unit of stock of the product.</summary>
         public string GetUnitDetailRepository(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
             return (string)DbHelper.Scalar("SELECT u.vUnitofStock FROM StudyProductMst p JOIN UnitOfStockMst u USING (nUnitofStockID) WHERE p.nProductNo = $1", ObjProductReceiptMaster.nProductNo);

@@ -14,7 +14,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT * FROM Randomization WHERE vWorkSpaceID = $1 ORDER BY nRandomizationNo", _objGeneralDTO.vWorkSpaceID);
         }
 
-        /// <summary>The studies that have no parent, other than the given one.</summary>
         public DataSet AllParentProject(GeneralDTO objGeneralDTO)
         {
             return DbHelper.Set("SELECT * FROM StudyMst WHERE vParentWorkSpaceID IS NULL AND vWorkSpaceID <> $1 ORDER BY vProjectNo", objGeneralDTO.vWorkSpaceID);
@@ -45,7 +44,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT u.iUserId, u.vUserName FROM StudyMst s JOIN UserMst u ON u.iUserId = s.iPrincipalInvestigator WHERE s.vWorkSpaceID = $1", objGeneralDTO.vWorkSpaceID);
         }
 
-        /// <summary>Each randomization code with what its treatment takes at each period, day and dose.</summary>
         public DataSet Proc_GetGenrateIPLabelMatrix(IMPDispensePlanDTO objIMPDispensePlanDTO)
         {
             return DbHelper.Set($"SELECT r.vRandomizationCode, d.* {LabelMatrix} ORDER BY r.vRandomizationCode, d.iPeriod, d.iDayNo, d.iDoseNo", objIMPDispensePlanDTO.vWorkSpaceID);
@@ -56,7 +54,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Set($"SELECT d.nProductNo, sum(d.nQty) AS nQty {LabelMatrix} GROUP BY d.nProductNo ORDER BY d.nProductNo", objIMPDispensePlanDTO.vWorkSpaceID);
         }
 
-        /// <summary>Active kits of the type at the site that no subject has been given.</summary>
         public DataTable Proc_GetAvailableKitNo(AvailableKitDTO _objAvailableKitDTO)
         {
             return DbHelper.Table("SELECT * FROM StudyProductKitMst WHERE vWorkSpaceID = $1 AND nKitTypeNo = $2 AND nSiteNo = $3 AND cActiveFlag = 'Y' AND cAllocationFlag = 'N' ORDER BY nKitNo",
@@ -127,7 +124,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT nSiteNo, count(*) AS iLabelQty FROM StudyProductLabel WHERE vWorkSpaceID = $1 AND nProductNo = $2 GROUP BY nSiteNo ORDER BY 1", _objDTOStudyProductLabel.vWorkSpaceID, _objDTOStudyProductLabel.nProductNo);
         }
 
-        /// <summary>The labels of the product batch still at head office.</summary>
         public DataTable Proc_GetAvailableProductLabelNo(PmsStudyProductReceiptDTO _objPmsStudyProductReceiptDTO)
         {
             return DbHelper.Table("SELECT nLabelNo, vLabelNo FROM StudyProductLabel WHERE vWorkSpaceID = $1 AND nProductNo = $2 AND nBatchNo = $3 AND nSiteNo = 0 ORDER BY vLabelNo",
@@ -157,14 +153,12 @@ namespace DatabaseOperation_ELROLIA.Contract
                 objProductreceipt.nProductNo, objProductreceipt.nBatchNo, objProductreceipt.nFromStorageLocationNo, objProductreceipt.nQty);
         }
 
-        /// <summary>Whether the new password is the user's present one or one in the password history.</summary>
         public bool CheckOldPassword(string userid, string usertypecode, string newPassword)
         {
             return (bool)DbHelper.Scalar("SELECT EXISTS (SELECT FROM UserMst u LEFT JOIN PasswordHistory h USING (iUserId) WHERE u.iUserId = $1::int AND u.vUserTypeCode = $2 AND $3 IN (u.vPassword, h.vPassword))",
                 userid, usertypecode, newPassword);
         }
 
-        /// <summary>The first scheduled visit after the subject's last visit that is not cancelled.</summary>
         public DataTable Proc_GetNextVisitName(PMSRandomizationDTO _ObjPMSRandomizationDTO)
         {
             return DbHelper.Table(@"SELECT DISTINCT iVisitNo, vVisitName FROM KitDispensingDtl WHERE vWorkSpaceID = $1 AND iVisitNo >

@@ -54,7 +54,6 @@ namespace DatabaseOperation_ELROLIA.Contract
                 inventory => new object[] { inventory.vWorkSpaceID, inventory.nProductNo, inventory.nSiteNo, inventory.nMinQty, inventory.iModifyBy });
         }
 
-        /// <summary>Creates the kits, inactive until kit activation; returns how many.</summary>
         public string Save_StudyProductKitCreationDtl(List<StudyProductKitCreationDTO> objStudyProductKitCreationDTO)
         {
             return Rows("INSERT INTO StudyProductKitMst (vWorkSpaceID, nProductNo, nKitTypeNo, nSiteNo, vKitNo, iModifyBy) VALUES ($1, $2, $3, $4, $5, $6) RETURNING nKitNo", objStudyProductKitCreationDTO,
@@ -120,7 +119,6 @@ namespace DatabaseOperation_ELROLIA.Contract
             return DbHelper.Table("SELECT * FROM SubjectMst WHERE nSubjectNo = $1::int", key);
         }
 
-        /// <summary>Gives the subject the kit at the visit, marking the kit allocated.</summary>
         public DataSet Save_InsertKitAllocation(StudyProductKitCreationDTO objStudyProductKitCreationDTO)
         {
             return DbHelper.Set(@"WITH kit AS (UPDATE StudyProductKitMst SET cAllocationFlag = 'Y', iModifyBy = $6, dModifyOn = clock_timestamp() WHERE nKitNo = $5 RETURNING nKitNo)

@@ -14,13 +14,11 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table($"SELECT l.*, p.vProductName, b.vBatchLotNo {Ledger}{Dates} AND l.vTransactionType = 'Receipt' ORDER BY l.nLedgerNo", report.vWorkSpaceID, report.dFromDate, report.dToDate);
         }
 
-        /// <summary>Stock by product, batch and location, summed from the ledger.</summary>
         public DataTable GetStockReportDetail(GeneralReportDTO report)
         {
             return DbHelper.Table($"SELECT p.vProductName, b.vBatchLotNo, b.dExpiryDate, l.nStorageLocationNo, sum(l.nQty) AS nQty {Ledger} GROUP BY 1, 2, 3, 4 ORDER BY 1, 2, 4", report.vWorkSpaceID);
         }
 
-        /// <summary>By product and batch: received, dispensed and returned, and the balance of all movements.</summary>
         public DataTable GetAccountabilityReportRepository(GeneralReportDTO report)
         {
             return DbHelper.Table($@"SELECT p.vProductName, b.vBatchLotNo, sum(l.nQty) FILTER (WHERE l.vTransactionType = 'Receipt') AS nReceived,
@@ -33,7 +31,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT * FROM ProductTransactionHdr l WHERE vTransactionType = 'Receipt' AND vWorkSpaceID = $1" + Dates + " ORDER BY nTransactionNo", report.vWorkSpaceID, report.dFromDate, report.dToDate);
         }
 
-        /// <summary>The retained (archived) quantities.</summary>
         public DataTable RetentionReportRepository(GeneralReportDTO report)
         {
             return DbHelper.Table($"SELECT l.*, p.vProductName, b.vBatchLotNo {Ledger}{Dates} AND l.vTransactionType = 'Archive' ORDER BY l.nLedgerNo", report.vWorkSpaceID, report.dFromDate, report.dToDate);
@@ -44,7 +41,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT a.*, l.vLocationName FROM StorageAreaMst a JOIN StorageLocationMst l USING (nStorageLocationNo) WHERE a.cActiveFlag = 'Y' ORDER BY l.vLocationName, a.vStorageAreaName");
         }
 
-        /// <summary>By scheduled visit and kit type, the kits still needed for the subjects who have not had the visit.</summary>
         public DataTable Proc_WeeklyPendingVisitWiseKit(KiTypeDTO kitType)
         {
             return DbHelper.Table(@"SELECT d.iVisitNo, d.vVisitName, d.nKitTypeNo, count(*) * d.iKitQty AS iPendingKits FROM KitDispensingDtl d JOIN SubjectMst s USING (vWorkSpaceID)

@@ -9,19 +9,16 @@ namespace DatabaseOperation_LCS.Contract
     {
         private const string User = "SELECT iUserId, vUserName, vUserTypeCode, vMobileNo, vEmailID FROM UserMst WHERE cActiveFlag = 'Y' AND cBlockedFlag = 'N' AND vUserName = $1";
 
-        /// <summary>The profile (user type) of the user.</summary>
         public DataTable GetProfile(string username)
         {
             return DbHelper.Table("SELECT iUserId, vUserTypeCode FROM UserMst WHERE vUserName = $1", username);
         }
 
-        /// <summary>The user when the name and password are right and the user is active and not blocked, else no row.</summary>
         public DataTable LoginAuthentication(LoginDetails login)
         {
             return DbHelper.Table(User + " AND vPassword = $2", login.vUserName, login.vPassword);
         }
 
-        /// <summary>As LoginAuthentication, where the OTP stored for the user must match too.</summary>
         public DataTable LoginAuthentication_2MFA(LoginDetails login)
         {
             return DbHelper.Table(User + " AND vPassword = $2 AND vOTP = $3", login.vUserName, login.vPassword, login.vOTP);
@@ -32,7 +29,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT vOTP, dOTPOn FROM UserMst WHERE iUserId = $1::int", userid);
         }
 
-        /// <summary>The storage locations the user has rights on.</summary>
         public DataTable GetUserLocation(string username)
         {
             return DbHelper.Table("SELECT l.*, r.cViewFlag, r.cEditFlag FROM UserMst u JOIN UserRights r ON r.iUserNo = u.iUserId JOIN StorageLocationMst l USING (nStorageLocationNo) WHERE u.vUserName = $1", username);
@@ -49,7 +45,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("UPDATE UserMst SET iFailureCount = iFailureCount + 1, cBlockedFlag = CASE WHEN iFailureCount + 1 >= 3 THEN 'Y' ELSE cBlockedFlag END WHERE vUserName = $1 RETURNING iFailureCount, cBlockedFlag", login.vUserName);
         }
 
-        /// <summary>Records a sign-in, which ends the user's run of failures.</summary>
         public DataTable save_UserLoginDetails(LoginDetails login)
         {
             return DbHelper.Table("WITH u AS (UPDATE UserMst SET iFailureCount = 0 WHERE vUserName = $1 RETURNING iUserId) INSERT INTO UserLoginDetails (iUserId, vIPAddress) SELECT iUserId, $2 FROM u RETURNING *", login.vUserName, login.vIPAddress);

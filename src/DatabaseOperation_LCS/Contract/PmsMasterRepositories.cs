@@ -15,7 +15,6 @@ namespace DatabaseOperation_LCS.Contract
 
     public class PmsChangePwd
     {
-        /// <summary>Sets the new password where the old one is right, keeping the old one in the history.</summary>
         public DataSet Insert_ChangePassword(ChangePasswordData password)
         {
             return DbHelper.Set(@"WITH old AS (INSERT INTO PasswordHistory (iUserId, vPassword) SELECT iUserId, vPassword FROM UserMst WHERE iUserId = $1 AND vPassword = $2)
@@ -72,7 +71,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Save("DocumentMst", "nDocumentNo", 0, "vWorkSpaceID,vFileName,vFilePath,iModifyBy", file.vWorkSpaceID, file.vFileName, file.vFilePath, file.iModifyBy);
         }
 
-        /// <summary>The files that the user uploaded for the project.</summary>
         public DataTable GetFileNameProjectWise(string id, string UserId)
         {
             return DbHelper.Table("SELECT * FROM DocumentMst WHERE vWorkSpaceID = $1 AND iModifyBy = $2::int ORDER BY nDocumentNo", id, UserId);

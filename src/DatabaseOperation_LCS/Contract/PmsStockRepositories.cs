@@ -16,7 +16,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT l.*, h.vToWorkSpaceID, h.vRefDocNo FROM StockLedger l JOIN ProductTransactionHdr h USING (nTransactionNo) WHERE l.vTransactionType = 'Dispatch' AND l.vWorkSpaceID = $1 ORDER BY l.nLedgerNo", dispatch.vWorkSpaceID);
         }
 
-        /// <summary>The other projects that the workspace has not dispatched to yet.</summary>
         public DataSet GetToProjectNoRepository(ProjectDispatchDTO dispatch)
         {
             return DbHelper.Set(@"SELECT vWorkSpaceID, vProjectNo FROM StudyMst WHERE vWorkSpaceID <> $1 AND vWorkSpaceID NOT IN
@@ -31,7 +30,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT nStorageLocationNo, vLocationName FROM StorageLocationMst WHERE nStorageLocationNo IN (SELECT nStorageLocationNo FROM StockOnHand WHERE nQty > 0) ORDER BY vLocationName");
         }
 
-        /// <summary>The active locations of the storage type other than the one with the location code.</summary>
         public DataTable ToStorageLocationMaster(string nStorageTypeId, string vLocationCode)
         {
             return DbHelper.Table("SELECT nStorageLocationNo, vLocationName FROM StorageLocationMst WHERE nStorageTypeNo = $1::int AND vLocationCode IS DISTINCT FROM $2 AND cActiveFlag = 'Y' ORDER BY vLocationName", nStorageTypeId, vLocationCode);
@@ -103,7 +101,6 @@ namespace DatabaseOperation_LCS.Contract
 
     public class PmsUnUsedIMPRepository
     {
-        /// <summary>Takes the product that the subject brought back into stock as a return; gives its transaction no.</summary>
         public string InsertPMSUnsedIMPRepository(PmsUnUsedIMPDTO unused)
         {
             return DbHelper.Scalar(@"WITH h AS (INSERT INTO ProductTransactionHdr (vTransactionType, vWorkSpaceID, vRefDocNo, iModifyBy) VALUES ('Return', $1, $2, $7) RETURNING nTransactionNo)
@@ -111,7 +108,6 @@ namespace DatabaseOperation_LCS.Contract
                 unused.vWorkSpaceID, unused.vSubjectNo, unused.nProductNo, unused.nBatchNo, unused.nStorageLocationNo, unused.nQty, unused.iModifyBy).ToString();
         }
 
-        /// <summary>The returned quantities of the workspace by subject and product.</summary>
         public DataTable UnUsedIMPDetailsRepository(PmsUnusedIMPDashboard dashboard)
         {
             return DbHelper.Table(@"SELECT h.vRefDocNo AS vSubjectNo, p.vProductName, sum(l.nQty) AS nQty FROM ProductTransactionHdr h JOIN StockLedger l USING (nTransactionNo) JOIN StudyProductMst p USING (nProductNo)

@@ -44,13 +44,11 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT nSponsorNo, vSponsorName FROM SponsorMst ORDER BY vSponsorName");
         }
 
-        /// <summary>The transfers of the product in the workspace, out of and into locations.</summary>
         public DataTable ProductTransferDetailRepository(ProductTransferDetail transfer)
         {
             return DbHelper.Table("SELECT * FROM StockLedger WHERE vTransactionType = 'Transfer' AND vWorkSpaceID = $1 AND nProductNo = $2 ORDER BY nLedgerNo", transfer.vWorkSpaceID, transfer.nProductNo);
         }
 
-        /// <summary>The study products of the workspace that the location holds stock of.</summary>
         public DataTable StudyProductDataForTransferRepository(ProductTransferDetail transfer)
         {
             return DbHelper.Table("SELECT p.nProductNo, p.vProductName, sum(s.nQty) AS nQty FROM StockOnHand s JOIN StudyProductMst p USING (nProductNo) WHERE s.vWorkSpaceID = $1 AND s.nStorageLocationNo = $2 GROUP BY 1, 2 HAVING sum(s.nQty) > 0",
@@ -62,7 +60,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table("SELECT dApprovalDate FROM StudyProductMst WHERE nProductNo = $1", product.nProductNo);
         }
 
-        /// <summary>The product's history with the colour to show each version in: green the first, red the edits.</summary>
         public DataTable GetStudyProductAuditTrailColor(PmsStudyProductDTO product)
         {
             return DbHelper.Table("SELECT *, CASE WHEN row_number() OVER (ORDER BY dModifyOn) = 1 THEN 'Green' ELSE 'Red' END AS vColor FROM StudyProductMst_History WHERE nProductNo = $1 ORDER BY dModifyOn", product.nProductNo);
@@ -84,7 +81,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Table(Projects + " ORDER BY vProjectNo", id, projectno, typecode);
         }
 
-        /// <summary>As GetProjectNoRepo, the parent projects only.</summary>
         public DataTable GetProjectNoRepo_New(string id, string projectno, string typecode)
         {
             return DbHelper.Table(Projects + " AND vParentWorkSpaceID IS NULL ORDER BY vProjectNo", id, projectno, typecode);
@@ -125,7 +121,6 @@ namespace DatabaseOperation_LCS.Contract
             return DbHelper.Save("ProductBatchMst", "nBatchNo", batch.nBatchNo, "vWorkSpaceID,nProductNo,vBatchLotNo,dExpiryDate,iModifyBy", batch.vWorkSpaceID, batch.nProductNo, batch.vBatchLotNo, batch.dExpiryDate, batch.iModifyBy);
         }
 
-        /// <summary>The batches of the product that the location holds stock of.</summary>
         public DataTable StudyProductBatchDataForTransferRepository(ProductTransferDetail transfer)
         {
             return DbHelper.Table("SELECT b.nBatchNo, b.vBatchLotNo, b.dExpiryDate, s.nQty FROM StockOnHand s JOIN ProductBatchMst b USING (nBatchNo) WHERE s.vWorkSpaceID = $1 AND s.nProductNo = $2 AND s.nStorageLocationNo = $3 AND s.nQty > 0",
