@@ -1,6 +1,7 @@
 using BusinessDTO_LCS;
 using DatabaseOperation.Contract;
 using System.Data;
+using System.Globalization;
 
 namespace DatabaseOperation_LCS.Contract
 {
@@ -75,8 +76,7 @@ namespace DatabaseOperation_LCS.Contract
         /// <summary>'Y' when the from-location holds at least the quantity of the product batch, else 'N'.</summary>
         public string CheckAvailableStock(PmsStudyProductReceiptDTO receipt)
         {
-            return (string)DbHelper.Scalar("SELECT CASE WHEN coalesce(sum(nQty), 0) >= $4 THEN 'Y' ELSE 'N' END FROM StockLedger WHERE nProductNo = $1 AND nBatchNo = $2 AND nStorageLocationNo = $3",
-                receipt.nProductNo, receipt.nBatchNo, receipt.nFromStorageLocationNo, receipt.nQty);
+            return decimal.Parse(new PmsGeneralRepository().GetQtyDetailRepocitory(receipt), CultureInfo.InvariantCulture) >= receipt.nQty ? "Y" : "N";
         }
 
         public DataTable PrintProductInterStorageTransferDataRepository(PrintDTO print)
