@@ -32,7 +32,7 @@ namespace Tests
             update.nRandomizationNo = (int)fetch.RandomizationDetailData(world.Dto<GeneralDTO>()).Rows[0][0];
             update.nProductTypeID = 9;
             Assert.Equal(9, save.Update_RandomizationDetailProductType(new List<UpdateRandomizationDetails> { update }).Tables[0].Rows[0]["nProductTypeID"]);
-            var table = new ExecuteDataTable { vTableName = "Randomization", vColumnNames = "vTreatment,iModifyBy", vColumnValues = new object[] { "Placebo", 7 }, vWhereCondition = "nRandomizationNo = " + update.nRandomizationNo };
+            var table = new ExecuteDataTable { vTableName = "Randomization", vColumnNames = "vTreatment,iModifyBy", vColumnValues = new object[] { "Placebo", 7 }, vWhereCondition = "vTreatment <> 'R;9' AND nRandomizationNo = " + update.nRandomizationNo };
             Assert.Equal("Placebo", save.Update_ParticularColumnsInTable(table).Tables[0].Rows[0]["vTreatment"]);
             var blank = fetch.Get_BlankTableStructure(table).Tables[0];
             Assert.True(blank.Rows.Count == 0 && blank.Columns.Contains("vTreatment"));

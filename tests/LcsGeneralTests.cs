@@ -11,7 +11,7 @@ namespace Tests
 
         [Theory]
         [InlineData(typeof(PmsGeneralRepo), "GetTranportModeMasterRepo ReasonDescRepo GetStorageAreaRepoMaster GetSiteParentIdRepoMaster ProductNameMasterRepo ProjectNumberMasterRepo GetProductFormRepo GetProductTypeMasterRepo GetProductTypeMasterRepo_New GetRefDocumentNo")]
-        [InlineData(typeof(PmsGeneralRepo), "GetQtyDetailRepo GetQtyDetailRepocitoryForProductTransfer GetQtyDetailVerificationRepo QuantityAllocationRepo ArchiveQuantityRepo GetDispatchDetails DispensedKitNoVisitWise Proc_GetTransferQtyForReceipt")]
+        [InlineData(typeof(PmsGeneralRepo), "GetQtyDetailRepo GetQtyDetailRepocitoryForProductTransfer GetQtyDetailVerificationRepo QuantityAllocationRepo GetDispatchDetails DispensedKitNoVisitWise Proc_GetTransferQtyForReceipt")]
         [InlineData(typeof(PmsGeneralRepo), "GetScopeWiseProject GetScopeWiseProjectForStudy", "iUserId", "parent")]
         [InlineData(typeof(PmsGeneralRepo), "GetBatchLotNoMasterRepo", "vWorkSpaceID", "nProductNo")]
         [InlineData(typeof(PmsGeneralRepo), "GetEmailForTransaction", "vWorkSpaceID", "vOperation")]

@@ -59,6 +59,7 @@ namespace Tests
             receipt.nQty++;
             Assert.Equal("N", transfers.CheckAvailableStock(receipt));
             Assert.Equal("N", transfers.CheckIsQAReviewDone(receipt));
+            Assert.Equal("1", new PmsGeneralRepo().ArchiveQuantityRepo(receipt));
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace Tests
             Move("QA release", a, b, 4);
             foreach (string type in new[] { "Transfer", "Dispatch", "Archive" })
             {
-                Move(type, a, b, 0);
+                Move(type, a, b, 1);
             }
             new PmsUnUsedIMPRepo().InsertPMSUnsedIMPRepo(Dto<PmsUnUsedIMPDTO>());
             new PmsProductDispenseMasterRepo().InsertCombinationalInfo(new List<BusinessDTO_LCS.combinational> { Dto<BusinessDTO_LCS.combinational>() });

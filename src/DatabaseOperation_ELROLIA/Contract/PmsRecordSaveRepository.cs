@@ -27,7 +27,7 @@ namespace DatabaseOperation_ELROLIA.Contract
         {
             string table = (string)DbHelper.Scalar("SELECT $1::regclass::text", objExecuteDataTable.vTableName);
             string columns = string.Join(", ", objExecuteDataTable.vColumnNames.Split(',').Select((column, i) => $"{column} = ${i + 1}"));
-            return DbHelper.Set($"UPDATE {table} SET {columns} WHERE {objExecuteDataTable.vWhereCondition} RETURNING *", objExecuteDataTable.vColumnValues);
+            return new DataSet { Tables = { DbHelper.Table($"UPDATE {table} SET {columns} WHERE {objExecuteDataTable.vWhereCondition} RETURNING *", objExecuteDataTable.vColumnValues) } };
         }
 
         public List<KiTypeDTO> Save_KitType(List<KiTypeDTO> objKiTypeDTO)

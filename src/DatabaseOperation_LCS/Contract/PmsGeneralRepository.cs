@@ -124,7 +124,7 @@ namespace DatabaseOperation_LCS.Contract
 
         public string ArchiveQuantityRepository(PmsStudyProductReceiptDTO receipt)
         {
-            return (string)DbHelper.Scalar("SELECT coalesce(-sum(nQty), 0)::text FROM StockLedger WHERE vTransactionType = 'Archive' AND vWorkSpaceID = $1 AND nProductNo = $2 AND nBatchNo = $3", receipt.vWorkSpaceID, receipt.nProductNo, receipt.nBatchNo);
+            return (string)DbHelper.Scalar("SELECT coalesce(-sum(nQty), 0)::text FROM StockLedger WHERE vTransactionType = 'Archive' AND nQty < 0 AND vWorkSpaceID = $1 AND nProductNo = $2 AND nBatchNo = $3", receipt.vWorkSpaceID, receipt.nProductNo, receipt.nBatchNo);
         }
 
         public DataSet ExecuteDataSet(ExecuteDataTable query)

@@ -73,7 +73,6 @@ namespace DatabaseOperation_LCS.Contract
             return (string)DbHelper.Scalar("SELECT u.vUnitofStock FROM StudyProductMst p JOIN UnitOfStockMst u USING (nUnitofStockID) WHERE p.nProductNo = $1", receipt.nProductNo);
         }
 
-        /// <summary>'Y' when the from-location holds at least the quantity of the product batch, else 'N'.</summary>
         public string CheckAvailableStock(PmsStudyProductReceiptDTO receipt)
         {
             return decimal.Parse(new PmsGeneralRepository().GetQtyDetailRepocitory(receipt), CultureInfo.InvariantCulture) >= receipt.nQty ? "Y" : "N";
