@@ -2,7 +2,6 @@ using System.Data.Common;
 
 namespace Tests
 {
-    /// <summary>Creates a fresh database pms_test from Schema.sql and points PMS_CONNECTION at it.</summary>
     public class Database
     {
         public Database()

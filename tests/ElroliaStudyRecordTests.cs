@@ -67,6 +67,7 @@ namespace Tests
             Assert.Empty(activation.GetInActiveKitDtl(kit.nProductNo, kit.vWorkSpaceID).Rows);
             kit.nKitNo = (int)kits[0];
             save.Save_InsertKitAllocation(kit);
+            Assert.False(World.Found(save.Save_InsertKitAllocation(kit)));
             Assert.Equal(new[] { kits[1] }, Database.Column(fetch.Proc_GetAvailableKitNo(available), "nKitNo"));
         }
 

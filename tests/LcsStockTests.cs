@@ -57,8 +57,9 @@ namespace Tests
             receipt.nQty = from - 2;
             Assert.Equal("Y", transfers.CheckAvailableStock(receipt));
             receipt.nQty++;
-            Assert.Equal("N", transfers.CheckAvailableStock(receipt));
-            Assert.Equal("N", transfers.CheckIsQAReviewDone(receipt));
+            Assert.Equal("NN", transfers.CheckAvailableStock(receipt) + transfers.CheckIsQAReviewDone(receipt));
+            world.Call(typeof(BusinessOperation_ELROLIA.Repository.PmsProductReceiptMasterRepo), "InsertPmsProductReceiptDtlQARejected");
+            Assert.Equal("Y", transfers.CheckIsQAReviewDone(receipt));
             Assert.Equal("1", new PmsGeneralRepo().ArchiveQuantityRepo(receipt));
         }
 

@@ -9,7 +9,6 @@ using System.Collections;
 
 namespace Tests
 {
-    /// <summary>One study with its stock, kits and subject, made once; DTOs are filled from its values by property name.</summary>
     public class World
     {
         public static readonly Lazy<World> Instance = new Lazy<World>(() => new World());

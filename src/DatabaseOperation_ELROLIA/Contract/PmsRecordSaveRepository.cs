@@ -121,7 +121,7 @@ namespace DatabaseOperation_ELROLIA.Contract
 
         public DataSet Save_InsertKitAllocation(StudyProductKitCreationDTO objStudyProductKitCreationDTO)
         {
-            return DbHelper.Set(@"WITH kit AS (UPDATE StudyProductKitMst SET cAllocationFlag = 'Y', iModifyBy = $6, dModifyOn = clock_timestamp() WHERE nKitNo = $5 RETURNING nKitNo)
+            return DbHelper.Set(@"WITH kit AS (UPDATE StudyProductKitMst SET cAllocationFlag = 'Y', iModifyBy = $6, dModifyOn = clock_timestamp() WHERE nKitNo = $5 AND cAllocationFlag = 'N' RETURNING nKitNo)
                 INSERT INTO SubjectVisit (vWorkSpaceID, vSubjectNo, iVisitNo, vVisitName, nKitNo, iModifyBy) SELECT $1, $2, $3, $4, nKitNo, $6 FROM kit RETURNING *",
                 objStudyProductKitCreationDTO.vWorkSpaceID, objStudyProductKitCreationDTO.vSubjectNo, objStudyProductKitCreationDTO.iVisitNo, objStudyProductKitCreationDTO.vVisitName,
                 objStudyProductKitCreationDTO.nKitNo, objStudyProductKitCreationDTO.iModifyBy);

@@ -65,7 +65,7 @@ namespace DatabaseOperation_LCS.Contract
         public string CheckIsQAReviewDone(PmsStudyProductReceiptDTO receipt)
         {
             return (string)DbHelper.Scalar(@"SELECT CASE WHEN EXISTS (SELECT FROM ProductTransactionHdr h JOIN StockLedger l USING (nTransactionNo) WHERE h.vWorkSpaceID = $1 AND l.nProductNo = $2
-                AND h.vTransactionType = 'Receipt' AND 'N' IN (h.cQAFlag, h.cReviewFlag)) THEN 'N' ELSE 'Y' END", receipt.vWorkSpaceID, receipt.nProductNo);
+                AND h.vTransactionType = 'Receipt' AND h.cRejectedFlag = 'N' AND 'N' IN (h.cQAFlag, h.cReviewFlag)) THEN 'N' ELSE 'Y' END", receipt.vWorkSpaceID, receipt.nProductNo);
         }
 
         public string GetUnitDetailRepository(PmsStudyProductReceiptDTO receipt)
