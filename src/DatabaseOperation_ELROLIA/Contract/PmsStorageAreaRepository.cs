@@ -8,7 +8,7 @@ namespace DatabaseOperation_ELROLIA.Contract
     {
         public DataTable GetStorageLocationName()
         {
-            return DbHelper.Table("SELECT nStorageLocationNo, vLocationName FROM StorageLocationMst WHERE cActiveFlag = 'Y' ORDER BY vLocationName");
+            return new PmsQualityCheckRepository().ToStorageLocationMaster();
         }
 
         public DataTable GetStorageArea(string id)
