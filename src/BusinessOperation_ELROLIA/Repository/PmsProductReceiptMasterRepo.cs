@@ -24,26 +24,22 @@ namespace BusinessOperation_ELROLIA.Repository
 
         public DataTable GetProjectNoMasterRepo()
         {
-            DataTable ObjDataTable = _pmsProductReceipt.GetProjectNoRepo();
-            return ObjDataTable;
+            return _pmsProductReceipt.GetProjectNoRepo();
         }
 
         public DataTable GetStorageNameMasterRepo()
         {
-            DataTable ObjDataTable = _pmsProductReceipt.GetStorageNameRepo();
-            return ObjDataTable;
+            return _pmsProductReceipt.GetStorageNameRepo();
         }
 
         public DataTable ProductNameMasterRepo(string projectno)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.GetProductNameRepo(projectno);
-            return ObjDataTable;
+            return _pmsProductReceipt.GetProductNameRepo(projectno);
         }
 
         public DataTable GetBatchLotNoMasterRepo(string projectid,string productid)
         {
-            DataTable ObjDataTable =  _pmsProductReceipt.GetBatchLotNoRepo(projectid, productid);
-            return ObjDataTable;
+            return _pmsProductReceipt.GetBatchLotNoRepo(projectid, productid);
         }
 
         /// <summary>
@@ -54,20 +50,17 @@ namespace BusinessOperation_ELROLIA.Repository
         public string InsertPmsProductReceiptHeaderMaster(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
             // The string result comes from the data layer unchanged; this class does not read it.
-            string result1 = _pmsProductReceipt.InsertDataPmsStudyProductHeader(ObjProductReceiptMaster);
-            return result1;
+            return _pmsProductReceipt.InsertDataPmsStudyProductHeader(ObjProductReceiptMaster);
         }
 
         public string InsertProductTransactionDtlRepo(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
-            string result1 = _pmsProductReceipt.InsertDataProductTransactionDtl(ObjProductReceiptMaster);
-            return result1;
+            return _pmsProductReceipt.InsertDataProductTransactionDtl(ObjProductReceiptMaster);
         }
 
         public string InsertPmsProductReceiptDetailsMaster(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
-            string result1 = _pmsProductReceipt.InsertDataPmsStudyProductDetails(ObjProductReceiptMaster);
-            return result1;
+            return _pmsProductReceipt.InsertDataPmsStudyProductDetails(ObjProductReceiptMaster);
         }
 
         /// <summary>
@@ -76,20 +69,17 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string InsertProductReciptDocuments(List<DTOUploadFileData> ObjUploadFileData)
         {
-            string result1 = _pmsProductReceipt.InsertProductReciptDocuments(ObjUploadFileData);
-            return result1;
+            return _pmsProductReceipt.InsertProductReciptDocuments(ObjUploadFileData);
         }
 
         public string DeleteProductReciptDocuments(DTOUploadFileData ObjUploadFileData)
         {
-            string result1 = _pmsProductReceipt.DeleteProductReciptDocuments(ObjUploadFileData);
-            return result1;
+            return _pmsProductReceipt.DeleteProductReciptDocuments(ObjUploadFileData);
         }
 
         public DataTable ProductReceiptRepo(ProjectDetailDTO ProjectDetailDTO)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.ProductReceiptDataRepository(ProjectDetailDTO);
-            return ObjDataTable;
+            return _pmsProductReceipt.ProductReceiptDataRepository(ProjectDetailDTO);
         }
         /// <summary>
         /// This is the only query in the class that takes a Request; the other queries take a
@@ -97,30 +87,25 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public DataTable PmsDocumentsRepo(Request ObjRequest)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.PmsDocumentsRepository(ObjRequest);
-            return ObjDataTable;
+            return _pmsProductReceipt.PmsDocumentsRepository(ObjRequest);
         }
         public DataTable ProductArchiveRepo(ProjectDetailDTO ProjectDetailDTO)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.ProductArchiveDataRepository(ProjectDetailDTO);
-            return ObjDataTable;
+            return _pmsProductReceipt.ProductArchiveDataRepository(ProjectDetailDTO);
         }
 
         public DataTable GetExpiryDateMasterRepo(ProductBatchExpiryDate ProductBatchExpiryDate)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.GetExpiryDateRepository(ProductBatchExpiryDate);
-            return ObjDataTable;
+            return _pmsProductReceipt.GetExpiryDateRepository(ProductBatchExpiryDate);
         }
 
         public DataTable StudyProductSelectionDataRepo(ProductReceiptSelectioNData ProductReceiptSelectioNData)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.StudyProductSelectionDataRepository(ProductReceiptSelectioNData);
-            return ObjDataTable;
+            return _pmsProductReceipt.StudyProductSelectionDataRepository(ProductReceiptSelectioNData);
         }
         public DataTable GetProductReceiptAuditRepo(string nTransactioNo)
         {
-            DataTable ObjDataTable = _pmsProductReceipt.GetProductReceiptAuditRepository(nTransactioNo);
-            return ObjDataTable;
+            return _pmsProductReceipt.GetProductReceiptAuditRepository(nTransactioNo);
         }
 
         /// <summary>

@@ -21,14 +21,12 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string InsertEditProductType(ProductTypeDTO _ProductTypeDTO)
         {
-            string result = _PmsProductTypeRepository.InsertEditProductTypeMasterRepo(_ProductTypeDTO);
-            return result;
+            return _PmsProductTypeRepository.InsertEditProductTypeMasterRepo(_ProductTypeDTO);
         }
 
         public DataTable GetProductTypeRepository(ProductTypeDTO _ProductTypeDTO)
         {
-            DataTable ObjDataTable = _PmsProductTypeRepository.GetProductTypeRepo(_ProductTypeDTO);
-            return ObjDataTable;
+            return _PmsProductTypeRepository.GetProductTypeRepo(_ProductTypeDTO);
         }
 
         /// <summary>
@@ -36,8 +34,7 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public DataTable GetProductTypeAuditMasterRepo(string nProductTypeID)
         {
-            DataTable ObjDataTable = _PmsProductTypeRepository.GetProductTypeAuditRepo(nProductTypeID);
-            return ObjDataTable;
+            return _PmsProductTypeRepository.GetProductTypeAuditRepo(nProductTypeID);
         }
     }
 }

@@ -19,14 +19,12 @@ namespace BusinessOperation_ELROLIA.Repository
 
         public DataTable FromStorageLocationRepo()
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.FromStorageLocation();
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.FromStorageLocation();
         }
 
         public DataTable ToStorageLocationRepo()
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.ToStorageLocationMaster();
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.ToStorageLocationMaster();
         }
 
         /// <summary>
@@ -34,34 +32,29 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public DataTable GetBatchLotNoRepoMaster(string id,string projectno)
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.GetBatchLotNo(id, projectno);
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.GetBatchLotNo(id, projectno);
         }
         /// <summary>
         /// The public name here is the same as the data-layer method's name.
         /// </summary>
         public DataTable GetProductNameRepoMaster(string id)
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.GetProductNameRepoMaster(id);
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.GetProductNameRepoMaster(id);
         }
 
         public DataTable GetFreeZerRepoMaster()
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.GetFreezerDataMaster();
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.GetFreezerDataMaster();
         }
 
         public DataTable GetTooltipDataRepoMaster(string projectid)
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.GetToolTipData(projectid);
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.GetToolTipData(projectid);
         }
 
         public DataTable GetQualityMovementDataRepoMaster(ProjectDetailDTO ProjectDetailDTO)
         {
-            DataTable ObjDataTable = _pmsQualityCheckGetData.GetQualityMovementDataRepository(ProjectDetailDTO);
-            return ObjDataTable;
+            return _pmsQualityCheckGetData.GetQualityMovementDataRepository(ProjectDetailDTO);
         }
 
         /// <summary>
@@ -70,8 +63,7 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string CheckIsQAReviewDone(PmsStudyProductReceiptDTO objPmsStudyProductReceipt)
         {
-            string result = _pmsQualityCheckGetData.CheckIsQAReviewDone(objPmsStudyProductReceipt);
-            return result;
+            return _pmsQualityCheckGetData.CheckIsQAReviewDone(objPmsStudyProductReceipt);
         }
 
         /// <summary>
@@ -79,8 +71,7 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string GetUnitDetailRepo(PmsStudyProductReceiptDTO ObjProductReceiptMaster)
         {
-            string result1 = _pmsQualityCheckGetData.GetUnitDetailRepository(ObjProductReceiptMaster);
-            return result1;
+            return _pmsQualityCheckGetData.GetUnitDetailRepository(ObjProductReceiptMaster);
         }
     }
 }

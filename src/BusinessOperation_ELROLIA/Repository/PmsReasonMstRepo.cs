@@ -19,32 +19,27 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string InsertPmsReasonRepocitory(PmsReasonMstDTO ObjPmsReasonObj)
         {
-            string result = _pmsreasonObject.InsertUpdateDataPmsReason(ObjPmsReasonObj);
-            return result;
+            return _pmsreasonObject.InsertUpdateDataPmsReason(ObjPmsReasonObj);
         }
         public DataTable GetAuditTrailMaster(string id)
         {
-            DataTable ObjDataTable = _pmsreasonObject.GetAuditTrailRepo(id);
-            return ObjDataTable;
+            return _pmsreasonObject.GetAuditTrailRepo(id);
         }
         public DataTable GetReasonMaster(PmsReasonMstDTO ObjPmsReasonObj)
         {
-            DataTable ObjDataTable = _pmsreasonObject.GetResonData(ObjPmsReasonObj);
-            return ObjDataTable;
+            return _pmsreasonObject.GetResonData(ObjPmsReasonObj);
         }
         public DataTable GetOperationDetail()
         {
 
-            DataTable ObjDataTable = _pmsreasonObject.GetOperationList();
-            return ObjDataTable;
+            return _pmsreasonObject.GetOperationList();
         }
         /// <summary>
         /// Looks up reasons by the key given as transportid, passed to the data layer as is.
         /// </summary>
         public DataTable GetAllReasonDataMasterIDWise(string transportid)
         {
-            DataTable ObjDataTable = _pmsreasonObject.GetReasonDataRepo(transportid);
-            return ObjDataTable;
+            return _pmsreasonObject.GetReasonDataRepo(transportid);
         }
     }
 }

@@ -23,8 +23,7 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public bool Save_RandomizationDetail(DataSet dsRandomization)
         {
-            bool result = _PmsRecordSaveRepository.Save_RandomizationDetail(dsRandomization);
-            return result;
+            return _PmsRecordSaveRepository.Save_RandomizationDetail(dsRandomization);
         }
 
         /// <summary>

@@ -21,22 +21,19 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public string InsertEditStatusofStock(StatusOfStockDTO _StatusOfStockDTO)
         {
-            string result = _PmsStatusofStockRepository.InsertEditStatusofStockMasterRepo(_StatusOfStockDTO);
-            return result;
+            return _PmsStatusofStockRepository.InsertEditStatusofStockMasterRepo(_StatusOfStockDTO);
         }
 
         public DataTable GetStatusofStockRepository(StatusOfStockDTO _StatusOfStockDTO)
         {
-            DataTable ObjDataTable = _PmsStatusofStockRepository.GetStatusofStockRepo(_StatusOfStockDTO);
-            return ObjDataTable;
+            return _PmsStatusofStockRepository.GetStatusofStockRepo(_StatusOfStockDTO);
         }
         /// <summary>
         /// The status ID goes to the data layer as a string.
         /// </summary>
         public DataTable GetStatusofStockAuditMasterRepo(string nStatusofStockID)
         {
-            DataTable ObjDataTable = _PmsStatusofStockRepository.GetStatusofStockAuditRepo(nStatusofStockID);
-            return ObjDataTable;
+            return _PmsStatusofStockRepository.GetStatusofStockAuditRepo(nStatusofStockID);
         }
     }
 }

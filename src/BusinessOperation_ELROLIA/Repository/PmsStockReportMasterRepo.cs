@@ -21,8 +21,7 @@ namespace BusinessOperation_ELROLIA.Repository
         /// </summary>
         public DataTable GetStockReportDetailRepo(PmsStockReportDTO objpms)
         {
-            DataTable result1 = _pmsStockReport.GetStockReportDetail(objpms);
-            return result1;
+            return _pmsStockReport.GetStockReportDetail(objpms);
         }
     }
 }

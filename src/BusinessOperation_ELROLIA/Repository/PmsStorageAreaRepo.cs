@@ -19,52 +19,45 @@ namespace BusinessOperation_ELROLIA.Repository
 
         public DataTable GetStorageLocationRepo()
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetStorageLocationName();
-            return ObjDataTable;
+            return _pmsStorageArea.GetStorageLocationName();
         }
         /// <summary>
         /// Gets areas for the given id, passed as a string.
         /// </summary>
         public DataTable GetStorageAreaRepo(string id)
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetStorageArea(id);
-            return ObjDataTable;
+            return _pmsStorageArea.GetStorageArea(id);
         }
         /// <summary>
         /// Insert and edit go through one call; the DTO decides which.
         /// </summary>
         public string InsertEditStorageArearepo(PmsStorageAreaDTO ObjPmsStorageArea)
         {
-            string result = _pmsStorageArea.InsertEditStorageAreaRepo(ObjPmsStorageArea);
-            return result;
+            return _pmsStorageArea.InsertEditStorageAreaRepo(ObjPmsStorageArea);
         }
 
         public DataTable GetStorageAreaMasterRepo(PmsStorageAreaDTO ObjPmsStorageArea)
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetStorageAreaDataRepo(ObjPmsStorageArea);
-            return ObjDataTable;
+            return _pmsStorageArea.GetStorageAreaDataRepo(ObjPmsStorageArea);
         }
 
         public DataTable GetStorageAreaAuditTrail(string iStorageAreaNo)
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetStorageAuditRepo(iStorageAreaNo);
-            return ObjDataTable;
+            return _pmsStorageArea.GetStorageAuditRepo(iStorageAreaNo);
         }
         /// <summary>
         /// The location types depend on the StorageLocationID passed in.
         /// </summary>
         public DataTable GetLocationTypeRepo(string StorageLocationID)
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetLocationTypeRepository(StorageLocationID);
-            return ObjDataTable;
+            return _pmsStorageArea.GetLocationTypeRepository(StorageLocationID);
         }
         /// <summary>
         /// Looks up storage data by the key given as transportid, forwarded unchanged.
         /// </summary>
         public DataTable GetAllStorageDataMasterIDWise(string transportid)
         {
-            DataTable ObjDataTable = _pmsStorageArea.GetStorageDataRepo(transportid);
-            return ObjDataTable;
+            return _pmsStorageArea.GetStorageDataRepo(transportid);
         }
     }
 }

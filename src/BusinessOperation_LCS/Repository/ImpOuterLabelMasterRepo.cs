@@ -18,11 +18,9 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable ImpOuterLabelDetail(IMPOuterLabel objIMPOuterLabel)
         {
-            DataTable dtbl;
            // No null or empty-result handling here; the caller receives the table as the data
            // layer gives it.
-           dtbl = _pmsImpOuterLabel.ImpOuterLabelDetail(objIMPOuterLabel);
-            return dtbl;
+           return _pmsImpOuterLabel.ImpOuterLabelDetail(objIMPOuterLabel);
         }
 
     }

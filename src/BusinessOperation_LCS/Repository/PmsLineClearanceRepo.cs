@@ -22,17 +22,12 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataSet GetLineClearanceData(PmsLineClearanceDTO objpms)
         {
-            DataSet ds;
-
-            ds = _objpmsLineClearanceRepository.GetLineClearanceData(objpms);
-            return ds;
+            return _objpmsLineClearanceRepository.GetLineClearanceData(objpms);
         }
 
         public string InsertPmsLineClearance(PmsLineClearanceDTO objpms)
         {
-            string res;
-            res = _objpmsLineClearanceRepository.InsertPmsLineClearance(objpms);
-            return res;
+            return _objpmsLineClearanceRepository.InsertPmsLineClearance(objpms);
         }
 
         /// <summary>
@@ -40,16 +35,12 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public string InsertPmsLineClearanceForQA(PmsLineClearanceDTO objpms)
         {
-            string res;
-            res = _objpmsLineClearanceRepository.InsertPmsLineClearanceForQA(objpms);
-            return res;
+            return _objpmsLineClearanceRepository.InsertPmsLineClearanceForQA(objpms);
         }
 
         public DataTable LineClearanceAuditData(PmsLineClearanceDTO objpms)
         {
-            DataTable dt;
-            dt = _objpmsLineClearanceRepository.LineClearanceAuditData(objpms);
-            return dt;
+            return _objpmsLineClearanceRepository.LineClearanceAuditData(objpms);
         }
     }
     }

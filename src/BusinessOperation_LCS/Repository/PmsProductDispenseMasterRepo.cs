@@ -30,16 +30,12 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public IEnumerable<vActivity> GetActivityListRepo(string id , int iPeriod)
         {
-            List<vActivity> objvActivity;
-            objvActivity = _objpmsdispenseRepository.GetActivityListRepocitory(id,iPeriod);
-            return objvActivity;
+            return _objpmsdispenseRepository.GetActivityListRepocitory(id,iPeriod);
         }
 
         public DataTable GetDosingDetailRepo(string id, int iPeriod, int iNodeId)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.GetDosingDetail(id, iPeriod, iNodeId);
-            return dt;
+            return _objpmsdispenseRepository.GetDosingDetail(id, iPeriod, iNodeId);
         }
 
         /// <summary>
@@ -48,23 +44,17 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetDispenseDetailRepo(string id, int iPeriod, int iDayNo, int iDoseNo)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.GetDispenseDetail(id, iPeriod, iDayNo, iDoseNo);
-            return dt;
+            return _objpmsdispenseRepository.GetDispenseDetail(id, iPeriod, iDayNo, iDoseNo);
         }
 
         public DataTable GetDetailForBarcodePrintRepo(PmsProductDispenseDTO objpms)
         {
-            DataTable dt;
-            dt= _objpmsdispenseRepository.GetDispenseDetailForBarcodePrint(objpms);
-            return dt;
+            return _objpmsdispenseRepository.GetDispenseDetailForBarcodePrint(objpms);
         }
 
         public DataTable GetProductDetailByProjectNoRepo(PmsProductDispenseDTO objpms)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.GetProductDetailByProject(objpms);
-            return dt;
+            return _objpmsdispenseRepository.GetProductDetailByProject(objpms);
         }
 
         /// <summary>
@@ -86,9 +76,7 @@ namespace BusinessOperation_LCS.Repository
         // For Row 1 and dataGridBottom
         public DataTable PmsProductDuringDispense(PmsProductDispenseDTO objpms)
         {
-            DataTable dt;
-            dt= _objpmsdispenseRepository.PmsProductDuringDispense(objpms);
-            return dt;
+            return _objpmsdispenseRepository.PmsProductDuringDispense(objpms);
         }
 
         #region --For Row 2--
@@ -98,9 +86,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetInfoFromOuterBarcode(PmsProductDispenseDTO objpms)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.GetInfoFromOuterBarcode(objpms);
-            return dt;
+            return _objpmsdispenseRepository.GetInfoFromOuterBarcode(objpms);
         }
         #endregion
         #region --For Row 3--
@@ -109,9 +95,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable PmsGetInfoForCombinational(PmsProductDispenseDTO objpms)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.PmsGetInfoForCombinational(objpms);
-            return dt;
+            return _objpmsdispenseRepository.PmsGetInfoForCombinational(objpms);
         } 
 
         
@@ -121,24 +105,18 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public string InsertCombinationalInfo(List<combinational> objpms)
         {
-            string res;
-            res = _objpmsdispenseRepository.InsertCombinationalInfo(objpms);
-            return res;
+            return _objpmsdispenseRepository.InsertCombinationalInfo(objpms);
         }
         public DataTable CombinationalInfo(combinational objpms)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.CombinationalInfo(objpms);
-            return dt;
+            return _objpmsdispenseRepository.CombinationalInfo(objpms);
         }
         /// <summary>
         /// Audit trail for combinational entries uses the same DTO type as the lookup above.
         /// </summary>
         public DataTable AuditTrail(combinational objpms)
         {
-            DataTable dt;
-            dt = _objpmsdispenseRepository.AuditTrail(objpms);
-            return dt;
+            return _objpmsdispenseRepository.AuditTrail(objpms);
         }
 
         #endregion

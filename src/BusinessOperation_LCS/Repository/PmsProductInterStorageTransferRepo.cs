@@ -64,9 +64,7 @@ namespace BusinessOperation_LCS.Repository
         //this is CheckQA for Study and Project_Code wise
         public string CheckIsQAReviewDone(PmsStudyProductReceiptDTO objPmsStudyProductReceipt)
         {
-            string res;
-            res = _pmsProductInterStorageTransferGetData.CheckIsQAReviewDone(objPmsStudyProductReceipt);
-            return res;
+            return _pmsProductInterStorageTransferGetData.CheckIsQAReviewDone(objPmsStudyProductReceipt);
         }
 
         public string GetUnitDetailRepo(PmsStudyProductReceiptDTO ObjProductReceiptMaster)

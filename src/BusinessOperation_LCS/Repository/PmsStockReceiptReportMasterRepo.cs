@@ -17,18 +17,12 @@ namespace BusinessOperation_LCS.Repository
 
         public DataTable GetStockReceiptReportDetailRepo(GeneralReportDTO objpms)
         {
-            DataTable dt;
-            // The temporary variable adds nothing; the table is returned exactly as the data layer
-            // built it.
-            dt = _pmsGeneralReport.GetStockReceiptReportDetail(objpms);
-            return dt;
+            return _pmsGeneralReport.GetStockReceiptReportDetail(objpms);
         }
 
         public DataTable GetStockReportDetailRepo(GeneralReportDTO objpms)
         {
-            DataTable dt;
-            dt = _pmsGeneralReport.GetStockReportDetail(objpms);
-            return dt;
+            return _pmsGeneralReport.GetStockReportDetail(objpms);
         }
 
         /// <summary>

@@ -25,20 +25,17 @@ namespace BusinessOperation_LCS.Repository
 
         public DataTable GetAllPmsStorageMaster(PmsStorageLocationDTO ObjPmsStorageLocation)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetAllStorageLocation(ObjPmsStorageLocation);
-            return Dt;
+            return _pmsStorageLocationGetData.GetAllStorageLocation(ObjPmsStorageLocation);
         }
 
         public DataTable GetSelectPmsStorageMaster(string id)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetSelectStorageLocation(id);
-            return Dt;
+            return _pmsStorageLocationGetData.GetSelectStorageLocation(id);
         }
 
         public DataTable GetSelectStorageAuditData(string id)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetSelectAuditDataMaster(id);
-            return Dt;
+            return _pmsStorageLocationGetData.GetSelectAuditDataMaster(id);
         }
 
         /// <summary>
@@ -47,8 +44,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public string InsertPMSDataStorage(PmsStorageLocationDTO ObjPmsStorageLocation)
         {
-            var strMsg = _pmsStorageLocationGetData.InsertDataPmsStorageLocation(ObjPmsStorageLocation);
-            return strMsg;
+            return _pmsStorageLocationGetData.InsertDataPmsStorageLocation(ObjPmsStorageLocation);
         }
 
         public IEnumerable<UserList> GetUserList()
@@ -58,8 +54,7 @@ namespace BusinessOperation_LCS.Repository
 
         public string InsertUserRightsData(UserRights ObjPmsStorageLocation)
         {
-            var strMsg = _pmsStorageLocationGetData.InsertDataPmsUserRights(ObjPmsStorageLocation);
-            return strMsg;
+            return _pmsStorageLocationGetData.InsertDataPmsUserRights(ObjPmsStorageLocation);
         }
 
         /// <summary>
@@ -68,8 +63,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetUserRightsListByLctnNo(string Id, int iUserNo)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetRightsListByLctnNo(Id, iUserNo);
-            return Dt;
+            return _pmsStorageLocationGetData.GetRightsListByLctnNo(Id, iUserNo);
         }
 
         /// <summary>
@@ -78,27 +72,23 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetUserRightsForLocation(string LocationNo, int iUserNo)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetRightsofUserByLctnNo(LocationNo, iUserNo);
-            return Dt;
+            return _pmsStorageLocationGetData.GetRightsofUserByLctnNo(LocationNo, iUserNo);
         }
 
         public string EditUserRightsData(UserRights ObjPmsStorageLocation)
         {
-            string strMsg = _pmsStorageLocationGetData.EditDataPmsUserRights(ObjPmsStorageLocation);
-            return strMsg;
+            return _pmsStorageLocationGetData.EditDataPmsUserRights(ObjPmsStorageLocation);
         }
 
         public DataTable GetAllLocationMasterRepo()
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetAllStorageLocationMst();
-            return Dt;
+            return _pmsStorageLocationGetData.GetAllStorageLocationMst();
         }
 
         // Get PMS Profile Wise
         public DataTable GetProfileWiseMenu(string id)
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetProfileWiseMenu(id);
-            return Dt;
+            return _pmsStorageLocationGetData.GetProfileWiseMenu(id);
         }
         /// <summary>
         /// Calls a separate data-layer query from GetAllLocationMasterRepo, so the two lists are
@@ -106,8 +96,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetInActiveLocationMasterRepo()
         {
-            DataTable Dt = _pmsStorageLocationGetData.GetInActiveLocationRepository();
-            return Dt;
+            return _pmsStorageLocationGetData.GetInActiveLocationRepository();
         }
     }
 }

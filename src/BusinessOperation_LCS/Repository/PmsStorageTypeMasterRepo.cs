@@ -28,9 +28,7 @@ namespace BusinessOperation_LCS.Repository
         }
         public DataTable GetStorageTypeMasterRepo(string id)
         {
-            DataTable DtStorageType = _PmsStorageTypeRepository.GetStroageTypeRepo(id);
-
-            return DtStorageType;
+            return _PmsStorageTypeRepository.GetStroageTypeRepo(id);
         }
 
         /// <summary>
@@ -38,9 +36,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetStorageTypeAuditMasterRepo(string nStorageTypeID)
         {
-            DataTable dt = _PmsStorageTypeRepository.GetStorageTypeAuditRepo(nStorageTypeID);
-
-            return dt;
+            return _PmsStorageTypeRepository.GetStorageTypeAuditRepo(nStorageTypeID);
         }
     }
 }

@@ -21,14 +21,11 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetAllStudyProductData(string id)
         {
-            DataTable DtStudyProductDetails = _ObjStudyPrdctRepo.GetStudyProduct(id);
-
-            return DtStudyProductDetails;
+            return _ObjStudyPrdctRepo.GetStudyProduct(id);
         }
         public string InsertPmsStudyProductData(PmsStudyProductDTO ObjpmsStudyPrdct)
         {
-            var strMsg = _ObjStudyPrdctRepo.InsertStudyProductData(ObjpmsStudyPrdct);
-            return strMsg;
+            return _ObjStudyPrdctRepo.InsertStudyProductData(ObjpmsStudyPrdct);
         }
         public IEnumerable<CProjectNo> GetProjectNoList()
         {
@@ -52,14 +49,12 @@ namespace BusinessOperation_LCS.Repository
 
         public string EditPmsStudyProductData(PmsStudyProductDTO ObjpmsStudyPrdct)
         {
-            var strMsg = _ObjStudyPrdctRepo.PostEditStudyProduct(ObjpmsStudyPrdct);
-            return strMsg;
+            return _ObjStudyPrdctRepo.PostEditStudyProduct(ObjpmsStudyPrdct);
         }
 
         public DataTable GetSponsorNameRepo()
         {
-            DataTable DtSponsortName = _ObjStudyPrdctRepo.GetSponsorNameRepository();
-            return DtSponsortName;
+            return _ObjStudyPrdctRepo.GetSponsorNameRepository();
         }
 
         /// <summary>
@@ -68,8 +63,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable ProductTransferDetailRepo(ProductTransferDetail ObjProductTransferDetail)
         {
-            DataTable dtProductTransferDetail = _ObjStudyPrdctRepo.ProductTransferDetailRepository(ObjProductTransferDetail);
-            return dtProductTransferDetail;
+            return _ObjStudyPrdctRepo.ProductTransferDetailRepository(ObjProductTransferDetail);
         }
 
         /// <summary>
@@ -78,15 +72,12 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable StudyProductDataForTransferRepo(ProductTransferDetail ObjProductTransferDetail)
         {
-            DataTable dtProductTransferDetail = _ObjStudyPrdctRepo.StudyProductDataForTransferRepository(ObjProductTransferDetail);
-            return dtProductTransferDetail;
+            return _ObjStudyPrdctRepo.StudyProductDataForTransferRepository(ObjProductTransferDetail);
         }
 
         public System.Data.DataTable GetApprovalDateRepository(PmsStudyProductDTO _StudyProduct)
         {
-            DataTable dt = _ObjStudyPrdctRepo.GetApprovalDateRepository(_StudyProduct);
-
-            return dt;
+            return _ObjStudyPrdctRepo.GetApprovalDateRepository(_StudyProduct);
         }
 
         /// <summary>
@@ -94,9 +85,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetStudyProductAuditTrailColor(PmsStudyProductDTO _StudyProduct)
         {
-            DataTable DtColorType = _ObjStudyPrdctRepo.GetStudyProductAuditTrailColor(_StudyProduct);
-
-            return DtColorType;
+            return _ObjStudyPrdctRepo.GetStudyProductAuditTrailColor(_StudyProduct);
         }
 
         /// <summary>
@@ -104,8 +93,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public string GetStudyProductVerification(int id)
         {
-          string strVerify=  _ObjStudyPrdctRepo.GetStudyProductVerification(id);
-            return strVerify;
+            return _ObjStudyPrdctRepo.GetStudyProductVerification(id);
         }
     }
 }

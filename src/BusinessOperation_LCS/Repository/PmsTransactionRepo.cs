@@ -19,12 +19,8 @@ namespace BusinessOperation_LCS.Repository
 
         public DataTable GetTransactionDataMasterRepo()
         {
-            DataTable Dt = _pmsTransactionReport.GetTransactionDataMasterRepository();
-            return Dt;
+            return _pmsTransactionReport.GetTransactionDataMasterRepository();
         }
-        /// <summary>
-        /// Returns the data layer's table directly, without a local variable.
-        /// </summary>
         public DataTable ProductTransactionRepo(PmsTransaction objTransaction)
         {
             return _pmsTransactionReport.ProductTransactionDataRepository(objTransaction);

@@ -31,23 +31,19 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetAllTransportDataMaster(PmsTransporterDTO ObjPmsTransporter)
         {
-            DataTable DtTransporter = _ObjTransportRepo.GetTransporterRepo(ObjPmsTransporter);
-       
-            return DtTransporter;
+            return _ObjTransportRepo.GetTransporterRepo(ObjPmsTransporter);
         }
 
         public DataTable GetAllTransportDataMasterIDWise(string transportid)
         {
-            DataTable dt= _ObjTransportRepo.GetTransporterDataRepo(transportid);
-            return dt;
+            return _ObjTransportRepo.GetTransporterDataRepo(transportid);
         }
         /// <summary>
         /// Transporter ids are passed as strings, both here and in the id-wise lookup.
         /// </summary>
         public DataTable GetAllAuditTrailMasterRepo(string transportid)
         {
-            DataTable dt = _ObjTransportRepo.GetAuditTrailRepo(transportid);
-            return dt;
+            return _ObjTransportRepo.GetAuditTrailRepo(transportid);
         }
     }
 }

@@ -19,8 +19,7 @@ namespace BusinessOperation_LCS.Repository
         public string InsertPMSUnsedIMPRepo(PmsUnUsedIMPDTO _PmsUnUsedIMPDTO)
         {
 
-            var strMsg = _PmsUnUsedIMPRepository.InsertPMSUnsedIMPRepository(_PmsUnUsedIMPDTO);
-            return strMsg;
+            return _PmsUnUsedIMPRepository.InsertPMSUnsedIMPRepository(_PmsUnUsedIMPDTO);
         }
 
         /// <summary>
@@ -28,8 +27,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable UnUsedIMPDetailsRepo(PmsUnusedIMPDashboard _PmsUnusedIMPDashboard)
         {
-            DataTable dt = _PmsUnUsedIMPRepository.UnUsedIMPDetailsRepository(_PmsUnusedIMPDashboard);
-            return dt;
+            return _PmsUnUsedIMPRepository.UnUsedIMPDetailsRepository(_PmsUnusedIMPDashboard);
         }
     }
 }

@@ -28,9 +28,7 @@ namespace BusinessOperation_LCS.Repository
         }
         public DataTable GetUnitofStockRepository(UnitofStockDTO _UnitofStockDTO)
         {
-            DataTable Dt = _PmsUnitofStockRepository.GetUnitofStockRepo(_UnitofStockDTO);
-
-            return Dt;
+            return _PmsUnitofStockRepository.GetUnitofStockRepo(_UnitofStockDTO);
         }
 
         /// <summary>
@@ -38,9 +36,7 @@ namespace BusinessOperation_LCS.Repository
         /// </summary>
         public DataTable GetUnitofStockAuditMasterRepo(string nUnitofStockID)
         {
-            DataTable dt= _PmsUnitofStockRepository.GetUnitofStockAuditRepo(nUnitofStockID);
-
-            return dt;
+            return _PmsUnitofStockRepository.GetUnitofStockAuditRepo(nUnitofStockID);
         }
 
     }

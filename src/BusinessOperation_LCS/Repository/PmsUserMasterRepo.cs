@@ -16,8 +16,7 @@ namespace BusinessOperation_LCS.Repository
             /// </summary>
             public DataTable InsertPmsUserMasterData(PmsUserMaster ObjPmsUserMaster)
         {
-            var dtb = _ObjUserMasterRepo.InsertUserMasterData(ObjPmsUserMaster);
-            return dtb;
+            return _ObjUserMasterRepo.InsertUserMasterData(ObjPmsUserMaster);
         }
     }
 }
